@@ -1,0 +1,60 @@
+namespace UMLCATeditor
+{
+    public class CatModelIdetifiers
+    {
+        /// <summary>
+        /// Runs the search from every box not yet reached, so unconnected parts of the diagram also
+        /// get their identifiers.
+        /// </summary>
+        public void setPossibleIdentifiers(List<EveryObjectOnCanvas> listCanvas)
+        {
+            List<CATBoxObject> visited = new List<CATBoxObject>();
+            Stack<CATBoxObject> boxes = new Stack<CATBoxObject>();
+            // take only boxes from list of objects
+            foreach (EveryObjectOnCanvas o in listCanvas)
+            {
+                if (o is CATBoxObject b)
+                {
+                    boxes.Push(b);
+                }
+            }
+            // start translating for each object
+            while (boxes.Count > 0)
+            {
+                CATBoxObject current = boxes.Pop();
+                if (!visited.Contains(current))
+                {
+                    PossibleIdentifiersDFS(current, visited);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Depth-first search: a box collects its own text plus the identifiers of every box
+        /// reachable through outgoing arrows, then stores the set on the box.
+        /// </summary>
+        private HashSet<string> PossibleIdentifiersDFS(CATBoxObject catBox, List<CATBoxObject> visited)
+        {
+            visited.Add(catBox);
+            HashSet<string> ids = new HashSet<string>();
+            foreach (CATConnectionArrow ca in catBox.connectionsOfBox)
+            {
+                // Skip arrows that end on this box; only arrows leaving the box lead to
+                // identifiers.
+                if (ca.endPoint.onObject == catBox) continue;
+                CATBoxObject neighbour = (CATBoxObject)ca.endPoint.onObject;
+                if (!visited.Contains(ca.endPoint.onObject))
+                {
+                    ids.UnionWith(PossibleIdentifiersDFS(neighbour, visited));
+                }
+                else
+                {
+                    ids.Add(neighbour.textInside);
+                }
+            }
+            ids.Add(catBox.textInside);
+            catBox.SetPossibleIdentifiers(ids);
+            return ids;
+        }
+    }
+}

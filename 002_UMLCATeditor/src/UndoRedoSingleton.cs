@@ -1,0 +1,126 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UMLCATeditor
+{
+    /// <summary>
+    /// Commands are built for an action already done, so Redo repeats the deletion and Undo
+    /// reverses it.
+    /// </summary>
+    public interface UndoRedoInterface
+    {
+        void Redo();
+        void Undo();
+    }
+    /// <summary>
+    /// Deleting a box also takes its connections and their association labels off the canvas, so
+    /// Undo must bring all of them back.
+    /// </summary>
+    public class DeleteBoxObjectOnCanvasCommand : UndoRedoInterface
+    {
+        EveryObjectOnCanvas canvasObject;
+        List<EveryObjectOnCanvas> canvasObjects;
+        public DeleteBoxObjectOnCanvasCommand(EveryObjectOnCanvas canvasObject, List<EveryObjectOnCanvas> canvasObjects)
+        {
+            this.canvasObject = canvasObject;
+            this.canvasObjects = canvasObjects;
+        }
+
+        public void Undo()
+        {
+            // The Contains check stops a repeated Undo from adding the box and its connections to
+            // the list a second time.
+            if (canvasObjects != null && canvasObject != null && !canvasObjects.Contains(canvasObject))
+            {
+                canvasObjects.Add(canvasObject);
+                if (canvasObject is BoxObjectsWithConnections)
+                {
+                    var box = (BoxObjectsWithConnections)canvasObject;
+                    foreach (var connection in box.connectionsOfBox)
+                    {
+                        if (connection is UMLAssociation)
+                        {
+                            // Association labels are separate canvas objects, so each one is added
+                            // back on its own next to its connection.
+                            canvasObjects.Add(((UMLAssociation)connection).name);
+                            canvasObjects.Add(((UMLAssociation)connection).startMultiplicity);
+                            canvasObjects.Add(((UMLAssociation)connection).endMultiplicity);
+                        }
+                        // The connection has to be joined to the box again, because Redo detached
+                        // it from this box.
+                        connection.AddConnectionToDisconnectedBox(box);
+                        canvasObjects.Add(connection);
+                    }
+                }
+            }
+        }
+        public void Redo()
+        {
+            // Redo does not check Contains, so calling it twice only repeats removals of objects
+            // already gone.
+            if (canvasObjects != null && canvasObject != null)
+            {
+                canvasObjects.Remove(canvasObject);
+                if (canvasObject is BoxObjectsWithConnections)
+                {
+                    var box = (BoxObjectsWithConnections)canvasObject;
+                    // The box keeps its connectionsOfBox list, and Undo later walks that same list
+                    // to rebuild everything.
+                    foreach (var connection in box.connectionsOfBox)
+                    {
+                        if (connection is UMLAssociation)
+                        {
+                            canvasObjects.Remove(((UMLAssociation)connection).name);
+                            canvasObjects.Remove(((UMLAssociation)connection).startMultiplicity);
+                            canvasObjects.Remove(((UMLAssociation)connection).endMultiplicity);
+                        }
+                        connection.RemoveConnectionFromConnectedBox(box);
+                        canvasObjects.Remove(connection);
+                    }
+                }
+            }
+        }
+    }
+    /// <summary>
+    /// Unlike the box command, Undo here has no Contains check, so calling it twice adds the
+    /// connection again.
+    /// </summary>
+    public class DeleteConnectionOnCanvasCommand : UndoRedoInterface
+    {
+        ConnectionsOnCanvas canvasConnection;
+        List<EveryObjectOnCanvas> canvasObjects;
+        public DeleteConnectionOnCanvasCommand(ConnectionsOnCanvas canvasConnection, List<EveryObjectOnCanvas> canvasObjects)
+        {
+            this.canvasConnection = canvasConnection;
+            this.canvasObjects = canvasObjects;
+        }
+        public void Undo()
+        {
+            if (canvasConnection is UMLAssociation)
+            {
+                var connectionNameMutiplicity = (UMLAssociation)canvasConnection;
+                canvasObjects.Add(connectionNameMutiplicity.name);
+                canvasObjects.Add(connectionNameMutiplicity.startMultiplicity);
+                canvasObjects.Add(connectionNameMutiplicity.endMultiplicity);
+            }
+            // Both end boxes take the connection back before it returns to the canvas list.
+            canvasConnection.startPoint.onObject.AddConnection(canvasConnection);
+            canvasConnection.endPoint.onObject.AddConnection(canvasConnection);
+            canvasObjects.Add(canvasConnection);
+        }
+
+        public void Redo()
+        {
+            if (canvasConnection is UMLAssociation)
+            {
+                var connectionNameMutiplicity = (UMLAssociation)canvasConnection;
+                canvasObjects.Remove(connectionNameMutiplicity.name);
+                canvasObjects.Remove(connectionNameMutiplicity.startMultiplicity);
+                canvasObjects.Remove(connectionNameMutiplicity.endMultiplicity);
+            }
+            canvasConnection.RemoveConnectionFromBoxes();
+            canvasObjects.Remove(canvasConnection);
+        }
+    }
+}
