@@ -9,8 +9,8 @@ namespace UMLCATeditor.Tests
         [TestMethod]
         public void ClickedOnConnectionTest()
         {
-            PointOfObjectForConnection start = new PointOfObjectForConnection(10, 5, null, 0, 0, PositionOfPoint.right);
-            PointOfObjectForConnection end = new PointOfObjectForConnection(101, 63, null, 0, 0, PositionOfPoint.right);
+            PointOfObjectForConnection start = new PointOfObjectForConnection(10, 5, null, 0, 0, PositionOfPoint.righ);
+            PointOfObjectForConnection end = new PointOfObjectForConnection(101, 63, null, 0, 0, PositionOfPoint.righ);
             // Endpoints are passed end first, so the hit test must not depend on argument order.
             ConnectionsOnCanvas connectionForTesting = new ConnectionsOnCanvas(end, start);
 

@@ -33,4 +33,17 @@ namespace UMLCATeditor
         left,
         notSpecified
     }
+    /// <summary>
+    /// Markers of the modelling kind: a canvas holds UML objects or CAT objects, and BASIC
+    /// objects may stand in either (see MyHelpers.isListOfObjectsToDrawOnCanvasModelingUML).
+    /// </summary>
+    public interface UML
+    {
+    }
+    public interface CAT
+    {
+    }
+    public interface BASIC
+    {
+    }
 }

@@ -5,11 +5,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using UMLCATeditor.OwnImplementation;
 using Newtonsoft.Json.Converters;
 using JsonSubTypes;
 using System.IO;
-using UMLCATeditor.OwnImplementation.CommandsPattern;
 
 namespace UMLCATeditor
 {
@@ -1355,7 +1353,7 @@ namespace UMLCATeditor
 
         private bool IsMultiplicityCorrect(String x)
         {//split multiplicity and check, if splited parts are correct. Ex: splitted multiplicity(0..*) have 2 parts(0 , *)
-            if(x.Split("..").Length == 2 || x.Split("..").Length == 1){
+            if(x.Split(new[] { ".." }, StringSplitOptions.None).Length == 2 || x.Split(new[] { ".." }, StringSplitOptions.None).Length == 1){
                 return true;
             }
             return false;

@@ -1,0 +1,98 @@
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace UMLCATeditor.Tests
+{
+    /// <summary>
+    /// Test helper: the real Form1, shown, with its private designer fields and handlers reached
+    /// by reflection, the way a user reaches them through the window.
+    /// </summary>
+    public sealed class FormDriver : IDisposable
+    {
+        private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+        public readonly Form1 Form = new Form1();
+
+        public FormDriver()
+        {
+            Form.Show();
+            Application.DoEvents();
+        }
+
+        public T Get<T>(string field) => (T)typeof(Form1).GetField(field, Private).GetValue(Form);
+
+        public object Call(string method, params object[] args) =>
+            typeof(Form1).GetMethods(Private).Single(m => m.Name == method && m.GetParameters().Length == args.Length
+                && m.GetParameters().Zip(args, (p, a) => a == null || p.ParameterType.IsInstanceOfType(a)).All(ok => ok))
+            .Invoke(Form, args);
+
+        public List<EveryObjectOnCanvas> Objects => Get<List<EveryObjectOnCanvas>>("objectsToDrawOnCanvas");
+        public OpenedCanvas Canvas => Get<OpenedCanvas>("actualWorkingCanvas");
+        public EveryObjectOnCanvas Selected => Get<EveryObjectOnCanvas>("clickedObject");
+
+        public void Click(string button) => Get<Button>(button).PerformClick();
+
+        public void Menu(string item) => Get<ToolStripMenuItem>(item).PerformClick();
+
+        public void Keys(Keys keys) => Call("Form1_KeyDown", Form, new KeyEventArgs(keys));
+
+        /// <summary>Types the text into the box and presses Enter there.</summary>
+        public void Enter(string textBox, string text)
+        {
+            Get<TextBox>(textBox).Text = text;
+            Call(textBox + "_KeyDown", Form, new KeyEventArgs(System.Windows.Forms.Keys.Enter));
+        }
+
+        public void Mouse(string handler, Point p, MouseButtons button = MouseButtons.Left) =>
+            Call("panelForDrawing_" + handler, Form, new MouseEventArgs(button, 1, p.X, p.Y, 0));
+
+        /// <summary>Left press on the canvas, then the properties panel repaints as in the window.</summary>
+        public void Press(Point p, MouseButtons button = MouseButtons.Left)
+        {
+            Mouse("MouseDown", p, button);
+            Mouse("MouseUp", p, button);
+            Application.DoEvents();
+        }
+
+        /// <summary>Selects a box by a press inside it, away from its border.</summary>
+        public void Select(BoxObjectsOnCanvas box) => Press(new Point(box.x + 3, box.y + 3));
+
+        public static Point Centre(PointOfObjectForConnection point) => new Point(point.x + 2, point.y + 2);
+
+        /// <summary>A connection tool, then its two connection points, as the user clicks them.</summary>
+        public void Connect(string tool, PointOfObjectForConnection from, PointOfObjectForConnection to)
+        {
+            Click(tool);
+            Press(Centre(from));
+            Press(Centre(to));
+        }
+
+        /// <summary>
+        /// Runs an action that opens a modal message box and answers it by pressing the button
+        /// with the given text, so no test waits on the dialog. Returns the text the box showed.
+        /// </summary>
+        public string Answer(string buttonText, Action action)
+        {
+            string shown = null;
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != Form);
+                if (dialog == null) return;
+                timer.Stop();
+                shown = string.Join("\n", Descendants(dialog).Where(c => c is not Button).Select(c => c.Text).Append(dialog.Text));
+                Button answer = Descendants(dialog).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == buttonText);
+                if (answer != null) answer.PerformClick(); else dialog.Close();
+            };
+            timer.Start();
+            action();
+            timer.Stop();
+            return shown;
+        }
+
+        private static IEnumerable<Control> Descendants(Control c) =>
+            c.Controls.Cast<Control>().SelectMany(x => Descendants(x).Prepend(x));
+
+        public void Dispose() => Form.Dispose();
+    }
+}
