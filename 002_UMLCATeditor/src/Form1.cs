@@ -185,7 +185,7 @@ namespace UMLCATeditor
             RemoveFromCanvas(association.name);
             RemoveFromCanvas(association.startMultiplicity);
             RemoveFromCanvas(association.endMultiplicity);
-            RemoveFromCanvas(association);
+            objectsToDrawOnCanvas.Remove(association);
         }
 
         private void uMLToolStripMenuItem_Click(object sender, EventArgs e)
