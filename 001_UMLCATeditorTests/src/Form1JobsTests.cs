@@ -1,8 +1,12 @@
+using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 
 namespace UMLCATeditor.Tests
 {
+    /// <summary>
+    /// One test a job of the editor, each through the real Form1 as a user drives it.
+    /// </summary>
     [TestClass]
     public class Form1JobsTests
     {
@@ -17,6 +21,190 @@ namespace UMLCATeditor.Tests
             Assert.IsTrue(d.Canvas.isModelingUML());
             Assert.IsTrue(d.Get<Panel>("panelUMLbuttons").Visible);
             Assert.IsFalse(d.Get<Panel>("panelCATbuttons").Visible);
+        }
+
+        [TestMethod]
+        public void ClassAndNaryToolsAddUndoableBoxes()
+        {
+            using var d = new FormDriver();
+            d.Click("classButton");
+            d.Click("naryButton");
+            var c = (UMLClass)d.Objects[0];
+            Assert.AreEqual("Class", c.nameOfClass.textInside);
+            Assert.AreEqual("+ attribute", c.attributesOfClass.textInside);
+            Assert.AreEqual("+ method", c.methodsOfClass.textInside);
+            Assert.IsInstanceOfType(d.Objects[1], typeof(UMLNaryAssociation));
+
+            d.Click("undoButton");
+            CollectionAssert.AreEqual(new[] { c }, d.Objects);
+            d.Click("undoButton");
+            Assert.AreEqual(0, d.Objects.Count);
+        }
+
+        [TestMethod]
+        public void ConnectionToolsJoinTwoBoxes()
+        {
+            var tools = new (string button, Type type, int labels)[]
+            {
+                ("associationButton", typeof(UMLAssociation), 3),
+                ("inheritanceButton", typeof(UMLInheritance), 0),
+                ("agregationButton", typeof(UMLAggregation), 3),
+                ("compositionButton", typeof(UMLComposition), 3),
+            };
+            foreach (var tool in tools)
+            {
+                using var d = new FormDriver();
+                UMLClass a = d.AddClass(20, 200);
+                UMLClass b = d.AddClass(400, 200);
+                d.Connect(tool.button, a.pointsForConnection[1], b.pointsForConnection[3]);
+
+                var connection = d.Objects.OfType<ConnectionsOnCanvas>().Single();
+                Assert.AreEqual(tool.type, connection.GetType());
+                Assert.AreSame(a, connection.startPoint.onObject);
+                Assert.AreSame(b, connection.endPoint.onObject);
+                CollectionAssert.AreEqual(new[] { connection }, a.connectionsOfBox);
+                CollectionAssert.AreEqual(new[] { connection }, b.connectionsOfBox);
+                Assert.AreEqual(tool.labels, d.Objects.OfType<TextArea>().Count());
+                if (connection is UMLAssociation association)
+                    CollectionAssert.IsSubsetOf(new[] { association.name, association.startMultiplicity, association.endMultiplicity }, d.Objects);
+            }
+        }
+
+        [TestMethod]
+        public void AttributeToolMakesAnAssociationClassOnly()
+        {
+            using var d = new FormDriver();
+            UMLClass a = d.AddClass(20, 300);
+            UMLClass b = d.AddClass(400, 300);
+            UMLClass c = d.AddClass(210, 50);
+            d.Connect("associationButton", a.pointsForConnection[1], b.pointsForConnection[3]);
+            var association = d.Objects.OfType<UMLAssociation>().Single();
+
+            d.Connect("attributeButton", association.pointForAttributes, c.pointsForConnection[2]);
+            var link = d.Objects.OfType<UMLAttribute>().Single();
+            Assert.AreSame(link, association.attributeObjectConnection);
+            CollectionAssert.Contains(c.connectionsOfBox, link);
+
+            int count = d.Objects.Count;
+            string shown = d.Answer("OK", () => d.Connect("attributeButton", a.pointsForConnection[0], c.pointsForConnection[3]));
+            StringAssert.Contains(shown, "Warning");
+            Assert.AreEqual(count, d.Objects.Count);
+            Assert.AreEqual(1, a.connectionsOfBox.Count);
+        }
+
+        [TestMethod]
+        public void PropertiesPanelEditsTextOfClassesAndAssociations()
+        {
+            using var d = new FormDriver();
+            UMLClass a = d.AddClass(20, 200);
+            UMLClass b = d.AddClass(400, 200);
+            d.Select(a);
+            d.Enter("textBoxName", "Person");
+            d.Enter("textBoxAttributes", "+ name");
+            d.Enter("textBoxMethods", "+ walk()");
+            Assert.AreEqual("Person", a.nameOfClass.textInside);
+            Assert.AreEqual("+ name", a.attributesOfClass.textInside);
+            Assert.AreEqual("+ walk()", a.methodsOfClass.textInside);
+
+            d.Connect("associationButton", a.pointsForConnection[1], b.pointsForConnection[3]);
+            var association = d.Objects.OfType<UMLAssociation>().Single();
+            d.Press(new Point(association.startPoint.x + 20, association.startPoint.y));
+            Assert.AreSame(association, d.Selected);
+            d.Enter("textBoxAssociationName", "owns");
+            d.Enter("textBoxLeftMultiplicity", "0..*");
+            d.Enter("textBoxRightMultiplicity", "1");
+            d.Enter("textBoxRightMultiplicity", "1..2..3");
+            Assert.AreEqual("owns", association.name.textInside);
+            Assert.AreEqual("0..*", association.startMultiplicity.textInside);
+            Assert.AreEqual("1", association.endMultiplicity.textInside);
+        }
+
+        [TestMethod]
+        public void PropertiesPanelSetsSizeAndStyle()
+        {
+            using var d = new FormDriver();
+            d.Click("naryButton");
+            var nary = (UMLNaryAssociation)d.Objects[0];
+            d.Select(nary);
+            d.Get<NumericUpDown>("numericUpDownWidth").Value = 80;
+            Assert.AreEqual(80, nary.width);
+            Assert.AreEqual(80, nary.height);
+            d.Get<NumericUpDown>("numericUpDownHeight").Value = 90;
+            Assert.AreEqual(90, nary.width);
+
+            UMLClass c = d.AddClass(300, 100);
+            d.Select(c);
+            d.Press(new Point(c.x + 3, c.y + c.attributesOfClass.y + 3));
+            Assert.AreSame(c.attributesOfClass, d.Selected);
+            d.Click("buttonFontBold");
+            d.Click("buttonFontItalic");
+            Assert.IsTrue(c.attributesOfClass.boldText && c.attributesOfClass.italicText);
+            d.Click("buttonFontBold");
+            Assert.IsFalse(c.attributesOfClass.boldText);
+
+            d.Select(c);
+            d.Get<ColorDialog>("colorDialog").Color = Color.Red;
+            d.Answer("OK", () => d.Click("buttonLineColor"));
+            Assert.AreEqual(Color.Red.ToArgb(), c.lineColor.ToArgb());
+        }
+
+        [TestMethod]
+        public void RightDragMovesInsideAndResizesOnTheBorder()
+        {
+            using var d = new FormDriver();
+            UMLClass a = d.AddClass(20, 200);
+            UMLClass b = d.AddClass(400, 200);
+            d.Connect("associationButton", a.pointsForConnection[1], b.pointsForConnection[3]);
+            var association = d.Objects.OfType<UMLAssociation>().Single();
+            var undo = d.Get<Stack<UndoRedoInterface>>("undoCommandsStack");
+            int commands = undo.Count;
+
+            d.Drag(a, new Point(60, 300));
+            Assert.AreEqual(new Point(60, 300), new Point(a.x, a.y));
+            Assert.AreEqual(a.x + a.width, association.startPoint.x);
+            Assert.AreEqual(commands + 1, undo.Count);
+            d.Click("undoButton");
+            Assert.AreEqual(new Point(20, 200), new Point(a.x, a.y));
+            Assert.AreEqual(a.x + a.width, association.startPoint.x);
+
+            d.Select(b);
+            Point border = new Point(b.x + b.width, b.y + 10);
+            d.Mouse("MouseDown", border, MouseButtons.Right);
+            d.Mouse("MouseMove", new Point(b.x + 200, b.y + 30), MouseButtons.Right);
+            d.Mouse("MouseUp", new Point(b.x + 200, b.y + 30), MouseButtons.Right);
+            Assert.AreEqual(new Point(400, 200), new Point(b.x, b.y));
+            Assert.AreEqual(200, b.width);
+            Assert.AreEqual(90, b.height);
+            Assert.AreEqual(b.y + b.height / 2 - 7, association.endPoint.y);
+            d.Click("undoButton");
+            Assert.AreEqual(120, b.width);
+            Assert.AreEqual(75, b.height);
+        }
+
+        [TestMethod]
+        public void EraseRemovesABoxWithItsAssociationAndUndoRestoresThem()
+        {
+            using var d = new FormDriver();
+            UMLClass a = d.AddClass(20, 200);
+            UMLClass b = d.AddClass(400, 200);
+            d.Connect("associationButton", a.pointsForConnection[1], b.pointsForConnection[3]);
+            var association = d.Objects.OfType<UMLAssociation>().Single();
+            var all = d.Objects.ToList();
+
+            d.Select(a);
+            d.Click("eraseButton");
+            CollectionAssert.AreEqual(new[] { b }, d.Objects);
+            Assert.AreEqual(0, b.connectionsOfBox.Count);
+
+            d.Keys(Keys.Control | Keys.Z);
+            CollectionAssert.AreEquivalent(all, d.Objects);
+            CollectionAssert.AreEqual(new[] { association }, a.connectionsOfBox);
+            CollectionAssert.AreEqual(new[] { association }, b.connectionsOfBox);
+
+            d.Press(new Point(association.startPoint.x + 20, association.startPoint.y));
+            d.Keys(Keys.Control | Keys.D);
+            CollectionAssert.AreEquivalent(new[] { a, b }, d.Objects);
+            Assert.AreEqual(0, a.connectionsOfBox.Count + b.connectionsOfBox.Count);
         }
     }
 }

@@ -54,8 +54,31 @@ namespace UMLCATeditor.Tests
             Application.DoEvents();
         }
 
-        /// <summary>Selects a box by a press inside it, away from its border.</summary>
-        public void Select(BoxObjectsOnCanvas box) => Press(new Point(box.x + 3, box.y + 3));
+        /// <summary>Selects a box by a press inside it, away from its border (a second press on a
+        /// selected class would select its row).</summary>
+        public void Select(BoxObjectsOnCanvas box)
+        {
+            if (Selected != box) Press(new Point(box.x + 3, box.y + 3));
+        }
+
+        /// <summary>Adds a class with the Class tool and drags it to the given place.</summary>
+        public UMLClass AddClass(int x, int y)
+        {
+            Click("classButton");
+            var c = (UMLClass)Objects.Last();
+            Drag(c, new Point(x, y));
+            return c;
+        }
+
+        /// <summary>Selects the box, then drags it with the right button pressed inside it.</summary>
+        public void Drag(BoxObjectsOnCanvas box, Point to)
+        {
+            Select(box);
+            Point inside = new Point(box.x + 3, box.y + 3);
+            Mouse("MouseDown", inside, MouseButtons.Right);
+            Mouse("MouseMove", to, MouseButtons.Right);
+            Mouse("MouseUp", to, MouseButtons.Right);
+        }
 
         public static Point Centre(PointOfObjectForConnection point) => new Point(point.x + 2, point.y + 2);
 

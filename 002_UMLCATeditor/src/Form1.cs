@@ -541,7 +541,7 @@ namespace UMLCATeditor
                 }
                 // A press on a class component is redirected to its owning class. Because of the
                 // else-if, that press does not start a move.
-                if (clickedObj is UMLClassComponents umlclass)
+                else if (clickedObj is UMLClassComponents umlclass)
                 {
                     clickedObj = umlclass.childOfClass;
                 }
