@@ -206,5 +206,139 @@ namespace UMLCATeditor.Tests
             CollectionAssert.AreEquivalent(new[] { a, b }, d.Objects);
             Assert.AreEqual(0, a.connectionsOfBox.Count + b.connectionsOfBox.Count);
         }
+
+        [TestMethod]
+        public void UndoAndRedoReverseAndRepeatCommands()
+        {
+            using var d = new FormDriver();
+            d.Click("classButton");
+            var c = (UMLClass)d.Objects.Single();
+            d.Select(c);
+            d.Enter("textBoxName", "Person");
+            d.Keys(Keys.Control | Keys.Z);
+            Assert.AreEqual("Class", c.nameOfClass.textInside);
+            d.Keys(Keys.Control | Keys.Z);
+            Assert.AreEqual(0, d.Objects.Count);
+            d.Click("redoButton");
+            d.Keys(Keys.Control | Keys.Y);
+            CollectionAssert.AreEqual(new[] { c }, d.Objects);
+            Assert.AreEqual("Person", c.nameOfClass.textInside);
+
+            d.Select(c);
+            d.Press(new Point(c.x + 3, c.y + c.methodsOfClass.y + 3));
+            d.Click("buttonFontItalic");
+            d.Click("buttonFontBold");
+            d.Click("buttonFontBold");
+            d.Click("undoButton");
+            Assert.IsTrue(c.methodsOfClass.boldText && c.methodsOfClass.italicText);
+            d.Click("undoButton");
+            Assert.IsFalse(c.methodsOfClass.boldText);
+            Assert.IsTrue(c.methodsOfClass.italicText);
+
+            d.Click("naryButton");
+            Assert.AreEqual(0, d.Get<Stack<UndoRedoInterface>>("redoCommandsStack").Count);
+        }
+
+        [TestMethod]
+        public void CatModeMakesObjectsArrowsAndIdentifiers()
+        {
+            using var d = new FormDriver();
+            d.Click("buttonForCATmodeling");
+            Assert.IsFalse(d.Canvas.isModelingUML());
+            d.Click("buttonForUMLmodeling");
+            Assert.IsTrue(d.Get<Panel>("panelUMLbuttons").Visible);
+            d.Click("buttonForCATmodeling");
+            Assert.IsTrue(d.Get<Panel>("panelCATbuttons").Visible);
+
+            var boxes = new List<CATBoxObject>();
+            foreach (var (name, x) in new[] { ("car", 20), ("wheel", 250), ("tyre", 480) })
+            {
+                d.Click("catObjectButton");
+                var box = (CATBoxObject)d.Objects.Last();
+                d.Drag(box, new Point(x, 200));
+                d.Enter("textBoxName", name);
+                boxes.Add(box);
+            }
+            Assert.AreEqual("wheel", boxes[1].textInside);
+            d.Connect("arrowButton", boxes[0].pointsForConnection[1], boxes[1].pointsForConnection[3]);
+            d.Connect("arrowButton", boxes[1].pointsForConnection[1], boxes[2].pointsForConnection[3]);
+            var arrow = d.Objects.OfType<CATConnectionArrow>().First();
+            Assert.AreSame(boxes[1], arrow.endPoint.onObject);
+
+            d.Press(new Point(arrow.startPoint.x + 20, arrow.startPoint.y));
+            Assert.AreSame(arrow, d.Selected);
+            d.Get<RadioButton>("radioButtonISA").PerformClick();
+            Assert.AreEqual(CATArrowOptions.ISA, arrow.arrowSpecification);
+            d.Get<RadioButton>("radioButtonNOTHING").PerformClick();
+            Assert.AreEqual(CATArrowOptions.NOTHING, arrow.arrowSpecification);
+
+            d.Select(boxes[0]);
+            d.Enter("textBoxCATIdentifier", "wheel; tyre;");
+            Assert.AreEqual("wheel; tyre;", boxes[0].identifier.textInside);
+            string shown = d.Answer("OK", () => d.Enter("textBoxCATIdentifier", "engine;"));
+            StringAssert.Contains(shown, "Warning");
+            Assert.AreEqual("wheel; tyre;", boxes[0].identifier.textInside);
+        }
+
+        [TestMethod]
+        public void CatOnAUmlCanvasTranslatesIntoANewTab()
+        {
+            using var d = new FormDriver();
+            UMLClass a = d.AddClass(20, 200);
+            UMLClass b = d.AddClass(400, 200);
+            d.Connect("associationButton", a.pointsForConnection[1], b.pointsForConnection[3]);
+            var uml = d.Objects;
+
+            d.Answer("Yes", () => d.Click("buttonForCATmodeling"));
+            Assert.AreEqual(2, d.Get<TabControl>("tabControlForCanvases").TabCount);
+            Assert.AreNotSame(uml, d.Objects);
+            Assert.IsFalse(d.Canvas.isModelingUML());
+            Assert.IsTrue(d.Get<Panel>("panelCATbuttons").Visible);
+            CollectionAssert.AreEquivalent(new[] { "Class", "Class", "+ attribute", "+ attribute", null },
+                d.Objects.OfType<CATBoxObject>().Select(x => x.textInside).ToList());
+            Assert.AreEqual(2, d.Objects.OfType<CATConnectionArrow>().Count(x => x.arrowSpecification == CATArrowOptions.ROLE));
+
+            string shown = d.Answer("OK", () => d.Click("buttonForUMLmodeling"));
+            StringAssert.Contains(shown, "Traslation CAT to UML");
+            Assert.IsFalse(d.Canvas.isModelingUML());
+        }
+
+        [TestMethod]
+        public void TabsKeepTheirOwnCanvases()
+        {
+            using var d = new FormDriver();
+            TabControl tabs = d.Get<TabControl>("tabControlForCanvases");
+            d.Click("classButton");
+            OpenedCanvas first = d.Canvas;
+            d.Keys(Keys.Control | Keys.T);
+            Assert.AreEqual(2, tabs.TabCount);
+            Assert.AreEqual(0, d.Objects.Count);
+            d.Click("buttonForCATmodeling");
+            d.Click("catObjectButton");
+
+            tabs.SelectedIndex = 0;
+            Assert.AreSame(first, d.Canvas);
+            Assert.IsInstanceOfType(d.Objects.Single(), typeof(UMLClass));
+            Assert.IsTrue(d.Get<Panel>("panelUMLbuttons").Visible);
+            d.Menu("clearToolStripMenuItem");
+            Assert.AreEqual(0, d.Objects.Count);
+            d.Click("undoButton");
+            Assert.AreEqual(0, d.Objects.Count);
+
+            tabs.SelectedIndex = 1;
+            Assert.IsFalse(d.Canvas.isModelingUML());
+            d.Click("undoButton");
+            Assert.AreEqual(0, d.Objects.Count);
+
+            d.Answer("No", () => d.Keys(Keys.Control | Keys.W));
+            Assert.AreEqual(1, tabs.TabCount);
+            Assert.AreSame(first, d.Canvas);
+            d.Click("classButton");
+            Assert.AreEqual(1, first.ObjectsOnCanvas.Count);
+            d.Answer("No", () => d.Menu("closeCanvasToolStripMenuItem"));
+            Assert.AreEqual(1, tabs.TabCount);
+            Assert.AreNotSame(first, d.Canvas);
+            Assert.AreEqual(0, d.Objects.Count);
+        }
     }
 }

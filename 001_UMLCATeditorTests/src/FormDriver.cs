@@ -12,9 +12,12 @@ namespace UMLCATeditor.Tests
     {
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
         public readonly Form1 Form = new Form1();
+        private readonly System.Windows.Forms.Timer dialogWatch = new System.Windows.Forms.Timer { Interval = 100 };
 
         public FormDriver()
         {
+            dialogWatch.Tick += AnswerDialog;
+            dialogWatch.Start();
             Form.Show();
             Application.DoEvents();
         }
@@ -91,31 +94,45 @@ namespace UMLCATeditor.Tests
         }
 
         /// <summary>
-        /// Runs an action that opens a modal message box and answers it by pressing the button
-        /// with the given text, so no test waits on the dialog. Returns the text the box showed.
+        /// Runs an action that opens a modal dialog and answers it by pressing the button with the
+        /// given text. Returns the texts the dialog showed (its title among them).
         /// </summary>
         public string Answer(string buttonText, Action action)
         {
-            string shown = null;
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != Form);
-                if (dialog == null) return;
-                timer.Stop();
-                shown = string.Join("\n", Descendants(dialog).Where(c => c is not Button).Select(c => c.Text).Append(dialog.Text));
-                Button answer = Descendants(dialog).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == buttonText);
-                if (answer != null) answer.PerformClick(); else dialog.Close();
-            };
-            timer.Start();
+            answer = buttonText;
+            shown = null;
             action();
-            timer.Stop();
+            answer = null;
             return shown;
         }
+
+        private string answer;
+        private string shown;
+
+        /// <summary>
+        /// Runs inside a dialog's modal loop: answers it as Answer asked, or closes a dialog that no
+        /// test expected, so that no test waits on a dialog.
+        /// </summary>
+        private void AnswerDialog(object sender, EventArgs e)
+        {
+            Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != Form && f.Visible);
+            if (dialog == null) return;
+            shown = string.Join("\n", Descendants(dialog).Where(c => c is not Button).Select(c => c.Text).Append(dialog.Text));
+            Button button = Descendants(dialog).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == answer);
+            if (button != null) button.PerformClick(); else dialog.Close();
+            if (answer == null) unexpected = shown;
+        }
+
+        private string unexpected;
 
         private static IEnumerable<Control> Descendants(Control c) =>
             c.Controls.Cast<Control>().SelectMany(x => Descendants(x).Prepend(x));
 
-        public void Dispose() => Form.Dispose();
+        public void Dispose()
+        {
+            dialogWatch.Dispose();
+            Form.Dispose();
+            if (unexpected != null) throw new InvalidOperationException("A dialog no test expected: " + unexpected);
+        }
     }
 }

@@ -2,6 +2,9 @@ namespace UMLCATeditor
 {
     public class CatModelIdetifiers
     {
+        // identifiers found for each box whose search has ended
+        private readonly Dictionary<CATBoxObject, HashSet<string>> reached = new Dictionary<CATBoxObject, HashSet<string>>();
+
         /// <summary>
         /// Runs the search from every box not yet reached, so unconnected parts of the diagram also
         /// get their identifiers.
@@ -47,6 +50,11 @@ namespace UMLCATeditor
                 {
                     ids.UnionWith(PossibleIdentifiersDFS(neighbour, visited));
                 }
+                else if (reached.TryGetValue(neighbour, out HashSet<string> known))
+                {
+                    // A box searched before hands on all it reaches, not only its own name.
+                    ids.UnionWith(known);
+                }
                 else
                 {
                     ids.Add(neighbour.textInside);
@@ -54,6 +62,7 @@ namespace UMLCATeditor
             }
             ids.Add(catBox.textInside);
             catBox.SetPossibleIdentifiers(ids);
+            reached[catBox] = ids;
             return ids;
         }
     }

@@ -860,9 +860,8 @@ namespace UMLCATeditor
             if (clickedObject != null && clickedObject is BoxObjectsOnCanvas && clickedObject is not UMLClass && clickedObject is not UMLNaryAssociation)
             {
                 clickedObject.NegateBoldText();
-                // The command is built after the toggle, so it holds the new italic and bold
-                // flags.
-                ItalicBoldTextCommand cmd = new ItalicBoldTextCommand(clickedObject, clickedObject.italicText, clickedObject.boldText);
+                // The command's flags name the style that was toggled, here bold only.
+                ItalicBoldTextCommand cmd = new ItalicBoldTextCommand(clickedObject, false, true);
                 addToUndoStack(cmd);
                 panelProperties.Invalidate();
                 panelForDrawing.Invalidate();
@@ -874,7 +873,7 @@ namespace UMLCATeditor
             if (clickedObject != null && clickedObject is BoxObjectsOnCanvas && clickedObject is not UMLClass && clickedObject is not UMLNaryAssociation)
             {
                 clickedObject.NegateItalicText();
-                ItalicBoldTextCommand cmd = new ItalicBoldTextCommand(clickedObject, clickedObject.italicText, clickedObject.boldText);
+                ItalicBoldTextCommand cmd = new ItalicBoldTextCommand(clickedObject, true, false);
                 addToUndoStack(cmd);
                 panelProperties.Invalidate();
                 panelForDrawing.Invalidate();
