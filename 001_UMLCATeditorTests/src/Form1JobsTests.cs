@@ -1,4 +1,6 @@
 using System.Drawing;
+using System.IO;
+using Newtonsoft.Json;
 using System.Windows.Forms;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 
@@ -301,6 +303,8 @@ namespace UMLCATeditor.Tests
             string shown = d.Answer("OK", () => d.Click("buttonForUMLmodeling"));
             StringAssert.Contains(shown, "Traslation CAT to UML");
             Assert.IsFalse(d.Canvas.isModelingUML());
+            d.Answer("Yes", () => d.Click("buttonForCATmodeling"));
+            Assert.AreEqual(2, d.Get<TabControl>("tabControlForCanvases").TabCount);
         }
 
         [TestMethod]
@@ -339,6 +343,55 @@ namespace UMLCATeditor.Tests
             Assert.AreEqual(1, tabs.TabCount);
             Assert.AreNotSame(first, d.Canvas);
             Assert.AreEqual(0, d.Objects.Count);
+        }
+
+        [TestMethod]
+        public void SaveWritesJsonThatOpensIntoANewTab()
+        {
+            using var d = new FormDriver();
+            UMLClass a = d.AddClass(20, 300);
+            UMLClass b = d.AddClass(400, 300);
+            UMLClass c = d.AddClass(210, 50);
+            d.Connect("associationButton", a.pointsForConnection[1], b.pointsForConnection[3]);
+            d.Connect("attributeButton", d.Objects.OfType<UMLAssociation>().Single().pointForAttributes, c.pointsForConnection[2]);
+            string path = Path.Combine(Path.GetTempPath(), "umlcat-" + Guid.NewGuid() + ".json");
+            try
+            {
+                d.Canvas.setFilePath(path);
+                d.Keys(Keys.Control | Keys.S);
+
+                // what Open file does with the file chosen in its dialog
+                var settings = (JsonSerializerSettings)d.Call("getJsonSerializerSettings");
+                var loaded = JsonConvert.DeserializeObject<List<EveryObjectOnCanvas>>(File.ReadAllText(path), settings);
+                d.Call("AddNewCanvas", path, loaded, MyHelpers.isListOfObjectsToDrawOnCanvasModelingUML(loaded));
+
+                Assert.AreEqual(Path.GetFileName(path), d.Get<TabControl>("tabControlForCanvases").SelectedTab.Text);
+                Assert.AreEqual(8, d.Objects.Count);
+                var association = d.Objects.OfType<UMLAssociation>().Single();
+                var classes = d.Objects.OfType<UMLClass>().ToList();
+                Assert.AreSame(classes[0], association.startPoint.onObject);
+                Assert.AreSame(classes[1], association.endPoint.onObject);
+                CollectionAssert.AreEqual(new[] { association }, classes[0].connectionsOfBox);
+                Assert.AreSame(d.Objects.OfType<UMLAttribute>().Single(), association.attributeObjectConnection);
+                Assert.AreSame(association.name, d.Objects.OfType<TextArea>().First(t => t == association.name));
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [TestMethod]
+        public void OpenRefusesMixedOrForeignFiles()
+        {
+            using var d = new FormDriver();
+            var settings = (JsonSerializerSettings)d.Call("getJsonSerializerSettings");
+            string mixed = JsonConvert.SerializeObject(new List<EveryObjectOnCanvas> { new UMLClass(), new CATBoxObject() }, settings);
+            var loaded = JsonConvert.DeserializeObject<List<EveryObjectOnCanvas>>(mixed, settings);
+            // Open file takes ArgumentException for "UML and CAT cannot be mixed."
+            Assert.ThrowsException<ArgumentException>(() => MyHelpers.isListOfObjectsToDrawOnCanvasModelingUML(loaded));
+            // and any other for "Opening file problem."
+            Assert.ThrowsException<JsonSerializationException>(() => JsonConvert.DeserializeObject<List<EveryObjectOnCanvas>>("{\"name\": 1}", settings));
         }
     }
 }

@@ -1605,8 +1605,9 @@ namespace UMLCATeditor
                 {
                     UMLandCATtranslator translator = new UMLandCATtranslator();
                     List<EveryObjectOnCanvas> translatedObjects = translator.TrasnlateFromUMLToCAT(objectsToDrawOnCanvas);
-                    // The translation opens in a new tab. The UML source canvas stays as it is.
-                    AddNewCanvas(translatedObjects, false);
+                    // The translation opens in a new tab. The UML source canvas stays as it is;
+                    // a CAT canvas has no translation (null) and opens none.
+                    if (translatedObjects != null) AddNewCanvas(translatedObjects, false);
                 }
             }
         }
