@@ -210,6 +210,24 @@ namespace UMLCATeditor.Tests
         }
 
         [TestMethod]
+        public void EraseOfABoxJoinedToItselfIsUndoable()
+        {
+            using var d = new FormDriver();
+            UMLClass c = d.AddClass(100, 100);
+            d.Connect("inheritanceButton", c.pointsForConnection[1], c.pointsForConnection[2]);
+            var self = d.Objects.OfType<UMLInheritance>().Single();
+
+            d.Select(c);
+            d.Click("eraseButton");
+            Assert.AreEqual(0, d.Objects.Count);
+            d.Click("undoButton");
+            CollectionAssert.AreEquivalent(new EveryObjectOnCanvas[] { c, self }, d.Objects);
+            CollectionAssert.AreEqual(new[] { self, self }, c.connectionsOfBox);
+            d.Click("redoButton");
+            Assert.AreEqual(0, d.Objects.Count);
+        }
+
+        [TestMethod]
         public void UndoAndRedoReverseAndRepeatCommands()
         {
             using var d = new FormDriver();

@@ -57,7 +57,7 @@ public class ConnectionsOnCanvas : EveryObjectOnCanvas
         {
             this.startPoint.onObject.RemoveConnection(this);
         }
-        else
+        else if (this.endPoint.onObject != box)
         {
             this.endPoint.onObject.RemoveConnection(this);
         }
@@ -69,7 +69,7 @@ public class ConnectionsOnCanvas : EveryObjectOnCanvas
         {
             this.startPoint.onObject.AddConnection(this);
         }
-        else
+        else if (this.endPoint.onObject != box)
         {
             this.endPoint.onObject.AddConnection(this);
         }

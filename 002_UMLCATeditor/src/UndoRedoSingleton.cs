@@ -39,6 +39,8 @@ namespace UMLCATeditor
                     var box = (BoxObjectsWithConnections)canvasObject;
                     foreach (var connection in box.connectionsOfBox)
                     {
+                        // A connection from the box to itself stands twice in its list.
+                        if (canvasObjects.Contains(connection)) continue;
                         if (connection is UMLAssociation)
                         {
                             // Association labels are separate canvas objects, so each one is added
