@@ -76,11 +76,8 @@ namespace UMLCATeditor.Tests
         public void AttributeToolMakesAnAssociationClassOnly()
         {
             using var d = new FormDriver();
-            UMLClass a = d.AddClass(20, 300);
-            UMLClass b = d.AddClass(400, 300);
+            var association = d.TwoClassesWithAssociation(out UMLClass a, out UMLClass b);
             UMLClass c = d.AddClass(210, 50);
-            d.Connect("associationButton", a.pointsForConnection[1], b.pointsForConnection[3]);
-            var association = d.Objects.OfType<UMLAssociation>().Single();
 
             d.Connect("attributeButton", association.pointForAttributes, c.pointsForConnection[2]);
             var link = d.Objects.OfType<UMLAttribute>().Single();
@@ -98,8 +95,7 @@ namespace UMLCATeditor.Tests
         public void PropertiesPanelEditsTextOfClassesAndAssociations()
         {
             using var d = new FormDriver();
-            UMLClass a = d.AddClass(20, 200);
-            UMLClass b = d.AddClass(400, 200);
+            var association = d.TwoClassesWithAssociation(out UMLClass a, out _);
             d.Select(a);
             d.Enter("textBoxName", "Person");
             d.Enter("textBoxAttributes", "+ name");
@@ -108,8 +104,6 @@ namespace UMLCATeditor.Tests
             Assert.AreEqual("+ name", a.attributesOfClass.textInside);
             Assert.AreEqual("+ walk()", a.methodsOfClass.textInside);
 
-            d.Connect("associationButton", a.pointsForConnection[1], b.pointsForConnection[3]);
-            var association = d.Objects.OfType<UMLAssociation>().Single();
             d.Press(new Point(association.startPoint.x + 20, association.startPoint.y));
             Assert.AreSame(association, d.Selected);
             d.Enter("textBoxAssociationName", "owns");
@@ -154,10 +148,7 @@ namespace UMLCATeditor.Tests
         public void RightDragMovesInsideAndResizesOnTheBorder()
         {
             using var d = new FormDriver();
-            UMLClass a = d.AddClass(20, 200);
-            UMLClass b = d.AddClass(400, 200);
-            d.Connect("associationButton", a.pointsForConnection[1], b.pointsForConnection[3]);
-            var association = d.Objects.OfType<UMLAssociation>().Single();
+            var association = d.TwoClassesWithAssociation(out UMLClass a, out UMLClass b);
             var undo = d.Get<Stack<UndoRedoInterface>>("undoCommandsStack");
             int commands = undo.Count;
 
@@ -166,7 +157,7 @@ namespace UMLCATeditor.Tests
             Assert.AreEqual(a.x + a.width, association.startPoint.x);
             Assert.AreEqual(commands + 1, undo.Count);
             d.Click("undoButton");
-            Assert.AreEqual(new Point(20, 200), new Point(a.x, a.y));
+            Assert.AreEqual(new Point(20, 300), new Point(a.x, a.y));
             Assert.AreEqual(a.x + a.width, association.startPoint.x);
 
             d.Select(b);
@@ -174,7 +165,7 @@ namespace UMLCATeditor.Tests
             d.Mouse("MouseDown", border, MouseButtons.Right);
             d.Mouse("MouseMove", new Point(b.x + 200, b.y + 30), MouseButtons.Right);
             d.Mouse("MouseUp", new Point(b.x + 200, b.y + 30), MouseButtons.Right);
-            Assert.AreEqual(new Point(400, 200), new Point(b.x, b.y));
+            Assert.AreEqual(new Point(400, 300), new Point(b.x, b.y));
             Assert.AreEqual(200, b.width);
             Assert.AreEqual(90, b.height);
             Assert.AreEqual(b.y + b.height / 2 - 7, association.endPoint.y);
@@ -187,10 +178,7 @@ namespace UMLCATeditor.Tests
         public void EraseRemovesABoxWithItsAssociationAndUndoRestoresThem()
         {
             using var d = new FormDriver();
-            UMLClass a = d.AddClass(20, 200);
-            UMLClass b = d.AddClass(400, 200);
-            d.Connect("associationButton", a.pointsForConnection[1], b.pointsForConnection[3]);
-            var association = d.Objects.OfType<UMLAssociation>().Single();
+            var association = d.TwoClassesWithAssociation(out UMLClass a, out UMLClass b);
             var all = d.Objects.ToList();
 
             d.Select(a);
@@ -304,9 +292,7 @@ namespace UMLCATeditor.Tests
         public void CatOnAUmlCanvasTranslatesIntoANewTab()
         {
             using var d = new FormDriver();
-            UMLClass a = d.AddClass(20, 200);
-            UMLClass b = d.AddClass(400, 200);
-            d.Connect("associationButton", a.pointsForConnection[1], b.pointsForConnection[3]);
+            d.TwoClassesWithAssociation(out _, out _);
             var uml = d.Objects;
 
             d.Answer("Yes", () => d.Click("buttonForCATmodeling"));
@@ -367,11 +353,9 @@ namespace UMLCATeditor.Tests
         public void SaveWritesJsonThatOpensIntoANewTab()
         {
             using var d = new FormDriver();
-            UMLClass a = d.AddClass(20, 300);
-            UMLClass b = d.AddClass(400, 300);
+            var association = d.TwoClassesWithAssociation(out _, out _);
             UMLClass c = d.AddClass(210, 50);
-            d.Connect("associationButton", a.pointsForConnection[1], b.pointsForConnection[3]);
-            d.Connect("attributeButton", d.Objects.OfType<UMLAssociation>().Single().pointForAttributes, c.pointsForConnection[2]);
+            d.Connect("attributeButton", association.pointForAttributes, c.pointsForConnection[2]);
             string path = Path.Combine(Path.GetTempPath(), "umlcat-" + Guid.NewGuid() + ".json");
             try
             {
@@ -385,7 +369,7 @@ namespace UMLCATeditor.Tests
 
                 Assert.AreEqual(Path.GetFileName(path), d.Get<TabControl>("tabControlForCanvases").SelectedTab.Text);
                 Assert.AreEqual(8, d.Objects.Count);
-                var association = d.Objects.OfType<UMLAssociation>().Single();
+                association = d.Objects.OfType<UMLAssociation>().Single();
                 var classes = d.Objects.OfType<UMLClass>().ToList();
                 Assert.AreSame(classes[0], association.startPoint.onObject);
                 Assert.AreSame(classes[1], association.endPoint.onObject);

@@ -73,6 +73,15 @@ namespace UMLCATeditor.Tests
             return c;
         }
 
+        /// <summary>Two classes side by side, joined with the association tool.</summary>
+        public UMLAssociation TwoClassesWithAssociation(out UMLClass a, out UMLClass b)
+        {
+            a = AddClass(20, 300);
+            b = AddClass(400, 300);
+            Connect("associationButton", a.pointsForConnection[1], b.pointsForConnection[3]);
+            return Objects.OfType<UMLAssociation>().Single();
+        }
+
         /// <summary>Selects the box, then drags it with the right button pressed inside it.</summary>
         public void Drag(BoxObjectsOnCanvas box, Point to)
         {
