@@ -338,7 +338,7 @@ namespace UMLCATeditor.Tests
             d.Click("undoButton");
             Assert.AreEqual(0, d.Objects.Count);
 
-            d.Answer("No", () => d.Keys(Keys.Control | Keys.W));
+            StringAssert.Contains(d.Answer("No", () => d.Keys(Keys.Control | Keys.W)), "Save file");
             Assert.AreEqual(1, tabs.TabCount);
             Assert.AreSame(first, d.Canvas);
             d.Click("classButton");
