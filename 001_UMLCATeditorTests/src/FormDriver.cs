@@ -50,10 +50,10 @@ namespace UMLCATeditor.Tests
             Call("panelForDrawing_" + handler, Form, new MouseEventArgs(button, 1, p.X, p.Y, 0));
 
         /// <summary>Left press on the canvas, then the properties panel repaints as in the window.</summary>
-        public void Press(Point p, MouseButtons button = MouseButtons.Left)
+        public void Press(Point p)
         {
-            Mouse("MouseDown", p, button);
-            Mouse("MouseUp", p, button);
+            Mouse("MouseDown", p);
+            Mouse("MouseUp", p);
             Application.DoEvents();
         }
 
