@@ -89,6 +89,14 @@ namespace UMLCATeditor.Tests
             StringAssert.Contains(shown, "Warning");
             Assert.AreEqual(count, d.Objects.Count);
             Assert.AreEqual(1, a.connectionsOfBox.Count);
+
+            // A second link on the same association is refused and leaves nothing behind.
+            var undo = d.Get<Stack<UndoRedoInterface>>("undoCommandsStack");
+            int commands = undo.Count;
+            StringAssert.Contains(d.Answer("OK", () => d.Connect("attributeButton", a.pointsForConnection[0], association.pointForAttributes)), "Warning");
+            Assert.AreEqual(commands, undo.Count);
+            Assert.AreEqual(1, a.connectionsOfBox.Count);
+            Assert.AreSame(link, association.attributeObjectConnection);
         }
 
         [TestMethod]
@@ -179,22 +187,38 @@ namespace UMLCATeditor.Tests
         {
             using var d = new FormDriver();
             var association = d.TwoClassesWithAssociation(out UMLClass a, out UMLClass b);
+            UMLClass c = d.AddClass(210, 50);
+            d.Connect("attributeButton", association.pointForAttributes, c.pointsForConnection[2]);
+            var link = d.Objects.OfType<UMLAttribute>().Single();
             var all = d.Objects.ToList();
+            void AssociationClassIsBack()
+            {
+                CollectionAssert.AreEquivalent(all, d.Objects);
+                Assert.AreSame(link, association.attributeObjectConnection);
+                CollectionAssert.AreEqual(new[] { link }, c.connectionsOfBox);
+            }
 
             d.Select(a);
             d.Click("eraseButton");
-            CollectionAssert.AreEqual(new[] { b }, d.Objects);
-            Assert.AreEqual(0, b.connectionsOfBox.Count);
+            CollectionAssert.AreEquivalent(new[] { b, c }, d.Objects);
+            Assert.AreEqual(0, b.connectionsOfBox.Count + c.connectionsOfBox.Count);
 
             d.Keys(Keys.Control | Keys.Z);
-            CollectionAssert.AreEquivalent(all, d.Objects);
+            AssociationClassIsBack();
             CollectionAssert.AreEqual(new[] { association }, a.connectionsOfBox);
             CollectionAssert.AreEqual(new[] { association }, b.connectionsOfBox);
+            d.Keys(Keys.Control | Keys.Y);
+            CollectionAssert.AreEquivalent(new[] { b, c }, d.Objects);
+            Assert.AreEqual(0, c.connectionsOfBox.Count);
+            d.Keys(Keys.Control | Keys.Z);
+            AssociationClassIsBack();
 
             d.Press(new Point(association.startPoint.x + 20, association.startPoint.y));
             d.Keys(Keys.Control | Keys.D);
-            CollectionAssert.AreEquivalent(new[] { a, b }, d.Objects);
-            Assert.AreEqual(0, a.connectionsOfBox.Count + b.connectionsOfBox.Count);
+            CollectionAssert.AreEquivalent(new[] { a, b, c }, d.Objects);
+            Assert.AreEqual(0, a.connectionsOfBox.Count + b.connectionsOfBox.Count + c.connectionsOfBox.Count);
+            d.Keys(Keys.Control | Keys.Z);
+            AssociationClassIsBack();
         }
 
         [TestMethod]

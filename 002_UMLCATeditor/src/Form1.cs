@@ -771,10 +771,12 @@ namespace UMLCATeditor
                     try
                     {
                         // A UMLAttribute must join exactly one association and one class, in
-                        // either order. Any other pair throws into the catch below, which shows a
-                        // warning and creates nothing.
+                        // either order, and the association must hold no attribute yet. Anything
+                        // else throws into the catch below, which shows a warning and creates nothing.
                         if (!(PointOfObjectForConnectionFirst.onObject is UMLAssociation && PointOfObjectForConnectionSecond.onObject is UMLClass)
                             && !(PointOfObjectForConnectionFirst.onObject is UMLClass && PointOfObjectForConnectionSecond.onObject is UMLAssociation))
+                            throw new Exception();
+                        if ((PointOfObjectForConnectionFirst.onObject as UMLAssociation ?? (UMLAssociation)PointOfObjectForConnectionSecond.onObject).attributeObjectConnection != null)
                             throw new Exception();
                         UMLAttribute asoc = new UMLAttribute(PointOfObjectForConnectionFirst, PointOfObjectForConnectionSecond);
                         CreateConnectionOnCanvasCommand cmd = new CreateConnectionOnCanvasCommand(asoc, objectsToDrawOnCanvas);

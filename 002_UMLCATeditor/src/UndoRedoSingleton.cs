@@ -21,10 +21,16 @@ namespace UMLCATeditor
     {
         EveryObjectOnCanvas canvasObject;
         List<EveryObjectOnCanvas> canvasObjects;
+        // The association-class links of the box's associations, read before the erase detaches them.
+        List<ConnectionsOnCanvas> attributeConnections = new List<ConnectionsOnCanvas>();
         public DeleteBoxObjectOnCanvasCommand(EveryObjectOnCanvas canvasObject, List<EveryObjectOnCanvas> canvasObjects)
         {
             this.canvasObject = canvasObject;
             this.canvasObjects = canvasObjects;
+            if (canvasObject is BoxObjectsWithConnections box)
+                foreach (var connection in box.connectionsOfBox)
+                    if (connection is UMLAssociation association && association.attributeObjectConnection != null)
+                        attributeConnections.Add(association.attributeObjectConnection);
         }
 
         public void Undo()
@@ -54,6 +60,12 @@ namespace UMLCATeditor
                         connection.AddConnectionToDisconnectedBox(box);
                         canvasObjects.Add(connection);
                     }
+                    foreach (var attribute in attributeConnections)
+                    {
+                        attribute.startPoint.onObject.AddConnection(attribute);
+                        attribute.endPoint.onObject.AddConnection(attribute);
+                        canvasObjects.Add(attribute);
+                    }
                 }
             }
         }
@@ -80,6 +92,11 @@ namespace UMLCATeditor
                         connection.RemoveConnectionFromConnectedBox(box);
                         canvasObjects.Remove(connection);
                     }
+                    foreach (var attribute in attributeConnections)
+                    {
+                        attribute.RemoveConnectionFromBoxes();
+                        canvasObjects.Remove(attribute);
+                    }
                 }
             }
         }
@@ -92,10 +109,13 @@ namespace UMLCATeditor
     {
         ConnectionsOnCanvas canvasConnection;
         List<EveryObjectOnCanvas> canvasObjects;
+        // An association's association-class link, read before the erase detaches it.
+        ConnectionsOnCanvas attributeConnection;
         public DeleteConnectionOnCanvasCommand(ConnectionsOnCanvas canvasConnection, List<EveryObjectOnCanvas> canvasObjects)
         {
             this.canvasConnection = canvasConnection;
             this.canvasObjects = canvasObjects;
+            attributeConnection = (canvasConnection as UMLAssociation)?.attributeObjectConnection;
         }
         public void Undo()
         {
@@ -110,6 +130,12 @@ namespace UMLCATeditor
             canvasConnection.startPoint.onObject.AddConnection(canvasConnection);
             canvasConnection.endPoint.onObject.AddConnection(canvasConnection);
             canvasObjects.Add(canvasConnection);
+            if (attributeConnection != null)
+            {
+                attributeConnection.startPoint.onObject.AddConnection(attributeConnection);
+                attributeConnection.endPoint.onObject.AddConnection(attributeConnection);
+                canvasObjects.Add(attributeConnection);
+            }
         }
 
         public void Redo()
@@ -123,6 +149,11 @@ namespace UMLCATeditor
             }
             canvasConnection.RemoveConnectionFromBoxes();
             canvasObjects.Remove(canvasConnection);
+            if (attributeConnection != null)
+            {
+                attributeConnection.RemoveConnectionFromBoxes();
+                canvasObjects.Remove(attributeConnection);
+            }
         }
     }
 }
