@@ -77,10 +77,7 @@ namespace UMLCATeditor.Tests
         {
             using var d = new FormDriver();
             var association = d.TwoClassesWithAssociation(out UMLClass a, out UMLClass b);
-            UMLClass c = d.AddClass(210, 50);
-
-            d.Connect("attributeButton", association.pointForAttributes, c.pointsForConnection[2]);
-            var link = d.Objects.OfType<UMLAttribute>().Single();
+            var link = d.AssociationClass(association, out UMLClass c);
             Assert.AreSame(link, association.attributeObjectConnection);
             CollectionAssert.Contains(c.connectionsOfBox, link);
 
@@ -187,9 +184,7 @@ namespace UMLCATeditor.Tests
         {
             using var d = new FormDriver();
             var association = d.TwoClassesWithAssociation(out UMLClass a, out UMLClass b);
-            UMLClass c = d.AddClass(210, 50);
-            d.Connect("attributeButton", association.pointForAttributes, c.pointsForConnection[2]);
-            var link = d.Objects.OfType<UMLAttribute>().Single();
+            var link = d.AssociationClass(association, out UMLClass c);
             var all = d.Objects.ToList();
             void AssociationClassIsBack()
             {
@@ -378,8 +373,7 @@ namespace UMLCATeditor.Tests
         {
             using var d = new FormDriver();
             var association = d.TwoClassesWithAssociation(out _, out _);
-            UMLClass c = d.AddClass(210, 50);
-            d.Connect("attributeButton", association.pointForAttributes, c.pointsForConnection[2]);
+            d.AssociationClass(association, out _);
             string path = Path.Combine(Path.GetTempPath(), "umlcat-" + Guid.NewGuid() + ".json");
             try
             {

@@ -82,6 +82,14 @@ namespace UMLCATeditor.Tests
             return Objects.OfType<UMLAssociation>().Single();
         }
 
+        /// <summary>A third class above, linked to the association's midpoint with the attribute tool.</summary>
+        public UMLAttribute AssociationClass(UMLAssociation association, out UMLClass c)
+        {
+            c = AddClass(210, 50);
+            Connect("attributeButton", association.pointForAttributes, c.pointsForConnection[2]);
+            return Objects.OfType<UMLAttribute>().Single();
+        }
+
         /// <summary>Selects the box, then drags it with the right button pressed inside it.</summary>
         public void Drag(BoxObjectsOnCanvas box, Point to)
         {
