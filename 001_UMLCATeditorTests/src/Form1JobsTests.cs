@@ -232,6 +232,22 @@ namespace UMLCATeditor.Tests
             CollectionAssert.AreEqual(new[] { self, self }, c.connectionsOfBox);
             d.Click("redoButton");
             Assert.AreEqual(0, d.Objects.Count);
+
+            // A class that is an end of an association and also its association class.
+            var association = d.TwoClassesWithAssociation(out UMLClass a, out UMLClass b);
+            d.Connect("attributeButton", association.pointForAttributes, a.pointsForConnection[2]);
+            var link = d.Objects.OfType<UMLAttribute>().Single();
+            var all = d.Objects.ToList();
+            d.Select(a);
+            d.Click("eraseButton");
+            CollectionAssert.AreEqual(new[] { b }, d.Objects);
+            Assert.AreEqual(0, b.connectionsOfBox.Count);
+            d.Click("undoButton");
+            CollectionAssert.AreEquivalent(all, d.Objects);
+            Assert.AreSame(link, association.attributeObjectConnection);
+            CollectionAssert.AreEquivalent(new ConnectionsOnCanvas[] { association, link }, a.connectionsOfBox);
+            d.Click("redoButton");
+            CollectionAssert.AreEqual(new[] { b }, d.Objects);
         }
 
         [TestMethod]

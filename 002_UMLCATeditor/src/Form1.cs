@@ -906,7 +906,7 @@ namespace UMLCATeditor
                 {
                     DeleteBoxObjectOnCanvasCommand cmd = new DeleteBoxObjectOnCanvasCommand(box, objectsToDrawOnCanvas);
                     addToUndoStack(cmd);
-                    foreach (ConnectionsOnCanvas connection in box.connectionsOfBox)//remove all connections, that was connected to deleted object
+                    foreach (ConnectionsOnCanvas connection in box.connectionsOfBox.ToList())//remove all connections, that was connected to deleted object
                     {
                         if(connection is UMLAssociation association)
                         {
