@@ -26,6 +26,15 @@ namespace UMLCATeditor.Tests
             Assert.IsTrue(boxes[1].setIdentifier("c;"));
             Assert.IsFalse(boxes[1].setIdentifier("a;"));
             Assert.IsFalse(boxes[2].setIdentifier("b;"));
+
+            // On the cycle a -> b -> c -> a every box reaches the other two.
+            var arrowBack = new CATConnectionArrow(boxes[2].pointsForConnection[1], boxes[0].pointsForConnection[3]);
+            boxes[2].AddConnection(arrowBack);
+            boxes[0].AddConnection(arrowBack);
+            canvas.Add(arrowBack);
+            new CatModelIdetifiers().setPossibleIdentifiers(canvas);
+            Assert.IsTrue(boxes[0].setIdentifier("c;"));
+            Assert.IsTrue(boxes[1].setIdentifier("a;"));
         }
     }
 }

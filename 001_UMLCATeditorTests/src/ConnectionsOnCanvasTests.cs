@@ -29,6 +29,10 @@ namespace UMLCATeditor.Tests
             Assert.IsFalse(connectionForTesting.ClickedOnConnection(farAwayFromConnection));
             Assert.IsFalse(connectionForTesting.ClickedOnConnection(outsideConnectionLine));
             Assert.IsFalse(connectionForTesting.ClickedOnConnection(alsoOutsideConnectionLine));
+
+            // A horizontal line is hit one pixel beside its axis too.
+            ConnectionsOnCanvas horizontal = new ConnectionsOnCanvas(start, new PointOfObjectForConnection(101, 5, null, 0, 0, PositionOfPoint.righ));
+            Assert.IsTrue(horizontal.ClickedOnConnection(new Point(50, 6)));
         }
     }
 }

@@ -70,6 +70,16 @@ namespace UMLCATeditor.Tests
                 if (connection is UMLAssociation association)
                     CollectionAssert.IsSubsetOf(new[] { association.name, association.startMultiplicity, association.endMultiplicity }, d.Objects);
             }
+
+            // Drawn from right to left, the name still sits halfway between the ends.
+            using (var d = new FormDriver())
+            {
+                UMLClass a = d.AddClass(20, 200);
+                UMLClass b = d.AddClass(400, 200);
+                d.Connect("associationButton", b.pointsForConnection[3], a.pointsForConnection[1]);
+                var association = d.Objects.OfType<UMLAssociation>().Single();
+                Assert.AreEqual(association.pointForAttributes.x, association.name.x, 1);
+            }
         }
 
         [TestMethod]
@@ -147,6 +157,16 @@ namespace UMLCATeditor.Tests
             d.Get<ColorDialog>("colorDialog").Color = Color.Red;
             d.Answer("OK", () => d.Click("buttonLineColor"));
             Assert.AreEqual(Color.Red.ToArgb(), c.lineColor.ToArgb());
+
+            // Cancel in the colour dialog changes no colour and adds no command.
+            var undo = d.Get<Stack<UndoRedoInterface>>("undoCommandsStack");
+            int commands = undo.Count;
+            d.Get<ColorDialog>("colorDialog").Color = Color.Blue;
+            d.Answer("Cancel", () => d.Click("buttonLineColor"));
+            d.Answer("Cancel", () => d.Click("buttonBackgroundColor"));
+            Assert.AreEqual(Color.Red.ToArgb(), c.lineColor.ToArgb());
+            Assert.AreEqual(Color.White.ToArgb(), c.backgroundColor.ToArgb());
+            Assert.AreEqual(commands, undo.Count);
         }
 
         [TestMethod]
@@ -172,11 +192,23 @@ namespace UMLCATeditor.Tests
             d.Mouse("MouseUp", new Point(b.x + 200, b.y + 30), MouseButtons.Right);
             Assert.AreEqual(new Point(400, 300), new Point(b.x, b.y));
             Assert.AreEqual(200, b.width);
-            Assert.AreEqual(90, b.height);
+            Assert.AreEqual(30, b.height);
             Assert.AreEqual(b.y + b.height / 2 - 7, association.endPoint.y);
             d.Click("undoButton");
             Assert.AreEqual(120, b.width);
             Assert.AreEqual(75, b.height);
+
+            // A CAT box's border follows the mouse through several moves.
+            d.Keys(Keys.Control | Keys.T);
+            d.Click("buttonForCATmodeling");
+            d.Click("catObjectButton");
+            var box = (CATBoxObject)d.Objects.Single();
+            d.Select(box);
+            d.Mouse("MouseDown", new Point(box.x + 10, box.y + box.height), MouseButtons.Right);
+            d.Mouse("MouseMove", new Point(box.x + 150, box.y + 30), MouseButtons.Right);
+            d.Mouse("MouseMove", new Point(box.x + 150, box.y + 40), MouseButtons.Right);
+            d.Mouse("MouseUp", new Point(box.x + 150, box.y + 40), MouseButtons.Right);
+            Assert.AreEqual(40, box.height);
         }
 
         [TestMethod]
@@ -382,6 +414,14 @@ namespace UMLCATeditor.Tests
             Assert.AreEqual(1, tabs.TabCount);
             Assert.AreNotSame(first, d.Canvas);
             Assert.AreEqual(0, d.Objects.Count);
+        }
+
+        [TestMethod]
+        public void ExitCancelledAtTheSavePromptKeepsTheWindow()
+        {
+            using var d = new FormDriver();
+            StringAssert.Contains(d.Answer(new[] { "Yes", "Cancel" }, () => d.Menu("exitToolStripMenuItem")), "saving canvases");
+            Assert.IsTrue(d.Form.Visible);
         }
 
         [TestMethod]

@@ -110,20 +110,22 @@ namespace UMLCATeditor.Tests
             Press(Centre(to));
         }
 
+        public string Answer(string buttonText, Action action) => Answer(new[] { buttonText }, action);
+
         /// <summary>
-        /// Runs an action that opens a modal dialog and answers it by pressing the button with the
-        /// given text. Returns the texts the dialog showed (its title among them).
+        /// Runs an action that opens modal dialogs and answers them in turn by pressing the buttons
+        /// with the given texts. Returns the texts the last dialog showed (its title among them).
         /// </summary>
-        public string Answer(string buttonText, Action action)
+        public string Answer(string[] buttonTexts, Action action)
         {
-            answer = buttonText;
+            answers = new Queue<string>(buttonTexts);
             shown = null;
             action();
-            answer = null;
+            answers.Clear();
             return shown;
         }
 
-        private string answer;
+        private Queue<string> answers = new Queue<string>();
         private string shown;
 
         /// <summary>
@@ -135,6 +137,7 @@ namespace UMLCATeditor.Tests
             Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != Form && f.Visible);
             if (dialog == null) return;
             shown = string.Join("\n", Descendants(dialog).Where(c => c is not Button).Select(c => c.Text).Append(dialog.Text));
+            string answer = answers.Count > 0 ? answers.Dequeue() : null;
             Button button = Descendants(dialog).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == answer);
             if (button != null) button.PerformClick(); else dialog.Close();
             if (answer == null) unexpected = shown;

@@ -36,9 +36,9 @@ namespace UMLCATeditor
         }
         public virtual void ChangeHeight(MouseEventArgs e)
         {
-            // Adds the distance to the mouse onto the current height instead of setting it.
+            // The new height is the distance from the top edge to the mouse, as for the width.
             int diff = e.Y - y;
-            height = height + diff;
+            height = diff;
         }
         public virtual void ChangeHeight(int a)
         {

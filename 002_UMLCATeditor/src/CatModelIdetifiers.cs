@@ -30,6 +30,22 @@ namespace UMLCATeditor
                     PossibleIdentifiersDFS(current, visited);
                 }
             }
+            // On a cycle, a box met again while its own search still ran handed on only its name,
+            // so the sets are handed on along the arrows until none grows.
+            bool grown = true;
+            while (grown)
+            {
+                grown = false;
+                foreach (KeyValuePair<CATBoxObject, HashSet<string>> box in reached)
+                {
+                    foreach (CATConnectionArrow ca in box.Key.connectionsOfBox)
+                    {
+                        int before = box.Value.Count;
+                        if (ca.endPoint.onObject != box.Key) box.Value.UnionWith(reached[(CATBoxObject)ca.endPoint.onObject]);
+                        grown |= box.Value.Count > before;
+                    }
+                }
+            }
         }
 
         /// <summary>

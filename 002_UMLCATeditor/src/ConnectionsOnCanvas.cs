@@ -23,10 +23,11 @@ public class ConnectionsOnCanvas : EveryObjectOnCanvas
 
     public bool ClickedOnConnection(Point Pt)
     {
-        // Returns false early for points outside the bounding box of the two endpoints. This also
-        // means a perfectly horizontal or vertical line is hit only exactly on its axis.
-        if (Pt.X < this.startPoint.x && Pt.X < this.endPoint.x || Pt.X > this.startPoint.x && Pt.X > this.endPoint.x ||
-            Pt.Y < this.startPoint.y && Pt.Y < this.endPoint.y || Pt.Y > this.startPoint.y && Pt.Y > this.endPoint.y) return false;
+        // Returns false early for points farther than the click tolerance outside the bounding box
+        // of the two endpoints, so a horizontal or vertical line is hit beside its axis too.
+        float tolerance = this.width / 2.0f + 5;
+        if (Pt.X < this.startPoint.x - tolerance && Pt.X < this.endPoint.x - tolerance || Pt.X > this.startPoint.x + tolerance && Pt.X > this.endPoint.x + tolerance ||
+            Pt.Y < this.startPoint.y - tolerance && Pt.Y < this.endPoint.y - tolerance || Pt.Y > this.startPoint.y + tolerance && Pt.Y > this.endPoint.y + tolerance) return false;
         // Perpendicular distance from the click to the infinite line through both endpoints, given
         // as |c| / sqrt(ax² + ay²).
         float ax = this.endPoint.y - this.startPoint.y;
@@ -37,9 +38,9 @@ public class ConnectionsOnCanvas : EveryObjectOnCanvas
 
         float length =(float) ( Math.Abs(c) / Math.Sqrt(magnitude));
         float distanceMiddleOfConnection = this.width / 2.0f;
-        // Accepts clicks within 5 pixels of the line centre. Example: width 2 gives a distance
-        // range of -4 to 6.
-        return length <= distanceMiddleOfConnection + 5 && length >= distanceMiddleOfConnection - 5;
+        // Accepts clicks on the line or within 5 pixels of its edge. Example: width 2 accepts a
+        // distance up to 6.
+        return length <= distanceMiddleOfConnection + 5;
     }
 
     public void RemoveConnectionFromBoxes()

@@ -220,6 +220,10 @@ namespace UMLCATeditor
                         saveCanvasIntoJSONFIle(openedCanvasToSave);
                     }   
                 }
+                else if (result2 == DialogResult.Cancel)
+                {
+                    return;
+                }
                 this.Close();
             }   
         }
@@ -231,7 +235,7 @@ namespace UMLCATeditor
             EveryObjectOnCanvas changeObject = clickedObject;
             if (changeObject != null && !(clickedObject is UMLClassComponents))
             {
-                colorDialog.ShowDialog();
+                if (colorDialog.ShowDialog() != DialogResult.OK) return;
                 Color newColor = colorDialog.Color;
                 LineColorChangeCommand cmd = new LineColorChangeCommand(changeObject,changeObject.lineColor,newColor);
                 addToUndoStack(cmd);
@@ -246,7 +250,7 @@ namespace UMLCATeditor
             BoxObjectsOnCanvas changeObject = clickedObject as BoxObjectsOnCanvas;
             if (changeObject != null)
             {
-                colorDialog.ShowDialog();
+                if (colorDialog.ShowDialog() != DialogResult.OK) return;
                 Color newColor = colorDialog.Color;
                 BackgroundColorChangeCommand cmd = new BackgroundColorChangeCommand(changeObject, changeObject.backgroundColor, newColor);
                 addToUndoStack(cmd);
@@ -707,7 +711,9 @@ namespace UMLCATeditor
                         }
                     }
                 }
-                else if(obj is UMLAssociation association)
+                // An association's midpoint is drawn, and taken, only for the attribute tool and
+                // only on a plain association.
+                else if(ClickedButtonForConnection == ClickedConnectionButton.buttonAttribute && obj is UMLAssociation association && obj is not UMLAggregation && obj is not UMLComposition)
                 {
                     if (e.X >= association.pointForAttributes.x && e.X <= association.pointForAttributes.x + association.pointForAttributes.width
                             && e.Y >= association.pointForAttributes.y && e.Y <= association.pointForAttributes.y + association.pointForAttributes.width)

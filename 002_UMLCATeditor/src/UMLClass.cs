@@ -73,9 +73,9 @@ namespace UMLCATeditor
         // change height is different because we are changing childs of class
         public override void ChangeHeight(MouseEventArgs e)
         {
-            int diff = e.Y - y;
-            // Each row is set to the distance from the class top to the mouse, so all three rows
-            // become equal and the total is three times that distance.
+            int diff = (e.Y - y) / 3;
+            // Each row is set to a third of the distance from the class top to the mouse, so all
+            // three rows become equal and the class ends at the mouse.
             nameOfClass.height += diff - nameOfClass.height;
             attributesOfClass.y = nameOfClass.height;
             attributesOfClass.height += diff - attributesOfClass.height;

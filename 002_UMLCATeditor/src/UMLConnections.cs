@@ -76,7 +76,7 @@ public class UMLAssociation : ConnectionsOnCanvas, UML
                 int dw = Math.Abs(this.startPoint.x - this.endPoint.x) / 2;
                 int dh = Math.Abs(this.startPoint.y - this.endPoint.y) / 2;
 
-                int namex = this.startPoint.x + dw;
+                int namex = this.startPoint.x > this.endPoint.x ? this.startPoint.x - dw : this.startPoint.x + dw;
                 int namey = this.startPoint.y > this.endPoint.y ? this.startPoint.y - dh : this.startPoint.y + dh;
                 this.name = new TextArea(s, 20, 70, namex, namey);
             }

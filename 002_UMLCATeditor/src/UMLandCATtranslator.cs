@@ -237,8 +237,8 @@ namespace UMLCATeditor
                 // Each role arrow starts on the side of the middle box that faces the end's side,
                 // such as top for a bottom end. Without a match, or with no middle box, no arrows
                 // are drawn.
-                startAssocClassPoint = getPointOnOppositeSideOfAnotherObject(trueStartPoint, assocClassBox);
-                endAssocClassPoint = getPointOnOppositeSideOfAnotherObject(trueEndPoint, assocClassBox);
+                startAssocClassPoint = assocClassBox == null || trueStartPoint == null ? null : getPointOnOppositeSideOfAnotherObject(trueStartPoint, assocClassBox);
+                endAssocClassPoint = assocClassBox == null || trueEndPoint == null ? null : getPointOnOppositeSideOfAnotherObject(trueEndPoint, assocClassBox);
                 if(assocClassBox != null && trueStartPoint != null && trueEndPoint != null && startAssocClassPoint != null && endAssocClassPoint != null)
                 {
                     CATConnectionArrow conArrow = new CATConnectionArrow(startAssocClassPoint, trueStartPoint);
