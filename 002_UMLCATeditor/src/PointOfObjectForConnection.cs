@@ -1,5 +1,3 @@
-using System.Linq.Expressions;
-
 namespace UMLCATeditor
 {
     public class PointOfObjectForConnection

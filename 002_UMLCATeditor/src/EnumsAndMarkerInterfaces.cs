@@ -1,6 +1,3 @@
-using System.Drawing.Drawing2D;
-using static System.Windows.Forms.LinkLabel;
-
 namespace UMLCATeditor
 {
     /// <summary>
