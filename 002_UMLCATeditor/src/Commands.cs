@@ -1,4 +1,3 @@
-// Commands.cs
 using System.Drawing;
 using System.Linq;
 
@@ -45,12 +44,11 @@ public class CreateConnectionOnCanvasCommand : UndoRedoInterface
     /// </summary>
     public void Undo()
     {
-        if (canvasConnection is UMLAssociation) 
+        if (canvasConnection is UMLAssociation association)
         {
-            UMLAssociation tmp = canvasConnection as UMLAssociation;
-            this.canvasObjects.Remove(tmp.name);
-            this.canvasObjects.Remove(tmp.startMultiplicity);
-            this.canvasObjects.Remove(tmp.endMultiplicity);
+            this.canvasObjects.Remove(association.name);
+            this.canvasObjects.Remove(association.startMultiplicity);
+            this.canvasObjects.Remove(association.endMultiplicity);
         }
         // The connection is detached from both boxes before it is removed from the list.
         this.canvasConnection.RemoveConnectionFromBoxes();
@@ -62,12 +60,12 @@ public class CreateConnectionOnCanvasCommand : UndoRedoInterface
     {
         // Redo adds the items again without a Contains check, so running it twice in a row leaves
         // duplicates.
-        if (canvasConnection is UMLAssociation tmp)
+        if (canvasConnection is UMLAssociation association)
         {
 
-            this.canvasObjects.Add(tmp.name);
-            this.canvasObjects.Add(tmp.startMultiplicity);
-            this.canvasObjects.Add(tmp.endMultiplicity);
+            this.canvasObjects.Add(association.name);
+            this.canvasObjects.Add(association.startMultiplicity);
+            this.canvasObjects.Add(association.endMultiplicity);
         }
         this.canvasConnection.startPoint.onObject.AddConnection(this.canvasConnection);
         this.canvasConnection.endPoint.onObject.AddConnection(this.canvasConnection);
@@ -207,51 +205,51 @@ public class WidthHeightChangeCommand : UndoRedoInterface
     public void Undo()
     {
         // Class height is applied as a difference through AddToHeight, not as an absolute value.
-        if(this.box is UMLClass c)
+        if(this.box is UMLClass umlClass)
         {
-            c.ChangeWidth(this.widthBefore);
-            c.AddToHeight((this.heightAfter - this.heightBefore) * -1);
+            umlClass.ChangeWidth(this.widthBefore);
+            umlClass.AddToHeight((this.heightAfter - this.heightBefore) * -1);
         }
-        else if( box is UMLNaryAssociation d)       
+        else if( box is UMLNaryAssociation nary)       
         {
-            d.ChangeWidth(this.widthBefore);
+            nary.ChangeWidth(this.widthBefore);
            
         }
-        else if(box is BoxObjectsOnCanvas b)
+        else if(box is BoxObjectsOnCanvas boxObject)
         {
-            b.ChangeWidth(widthBefore);
-            b.ChangeHeight(heightBefore);
+            boxObject.ChangeWidth(widthBefore);
+            boxObject.ChangeHeight(heightBefore);
         }
-        else if(box is ConnectionsOnCanvas a)
+        else if(box is ConnectionsOnCanvas connection)
         {
-            a.ChangeWidth(widthBefore);
+            connection.ChangeWidth(widthBefore);
         }
         // The connection points are recalculated after the size is restored.
-        if(this.box is BoxObjectsWithConnections e)e.ModifiedOrMovedBox();
+        if(this.box is BoxObjectsWithConnections withConnections)withConnections.ModifiedOrMovedBox();
     }
 
     public void Redo()
     {
-        if (this.box is UMLClass c)
+        if (this.box is UMLClass umlClass)
         {
-            c.ChangeWidth(this.widthAfter);
-            c.AddToHeight( this.heightAfter - this.heightBefore);
+            umlClass.ChangeWidth(this.widthAfter);
+            umlClass.AddToHeight( this.heightAfter - this.heightBefore);
         }
-        else if (box is UMLNaryAssociation d)
+        else if (box is UMLNaryAssociation nary)
         {
-            d.ChangeWidth(this.widthAfter);
+            nary.ChangeWidth(this.widthAfter);
         }
-        else if ( box is BoxObjectsOnCanvas b)
+        else if ( box is BoxObjectsOnCanvas boxObject)
         {
-            b.ChangeWidth(widthAfter);
-            b.ChangeHeight(heightAfter);
+            boxObject.ChangeWidth(widthAfter);
+            boxObject.ChangeHeight(heightAfter);
         }
-        else if (box is ConnectionsOnCanvas a)
+        else if (box is ConnectionsOnCanvas connection)
         {
-            a.ChangeWidth(widthAfter);
+            connection.ChangeWidth(widthAfter);
             
         }
-        if (this.box is BoxObjectsWithConnections e) e.ModifiedOrMovedBox();
+        if (this.box is BoxObjectsWithConnections withConnections) withConnections.ModifiedOrMovedBox();
     }
 }
 public class TextChangeCommand : UndoRedoInterface
@@ -270,15 +268,15 @@ public class TextChangeCommand : UndoRedoInterface
     public void Undo()
     {
         // Only the three types tested here carry text; any other box is left unchanged.
-        if(this.box is TextArea t)t.textInside = this.textBefore;
-        else if(this.box is UMLClassComponents tt)tt.textInside = this.textBefore;   
-        else if(this.box is CATBoxObject ttt)ttt.textInside=this.textBefore;
+        if(this.box is TextArea textArea)textArea.textInside = this.textBefore;
+        else if(this.box is UMLClassComponents component)component.textInside = this.textBefore;   
+        else if(this.box is CATBoxObject catBox)catBox.textInside=this.textBefore;
     }
 
     public void Redo()
     {
-        if (this.box is TextArea t)t.textInside = this.textAfter;
-        else if (this.box is UMLClassComponents tt) tt.textInside = this.textAfter;
-        else if (this.box is CATBoxObject ttt) ttt.textInside = this.textAfter;
+        if (this.box is TextArea textArea)textArea.textInside = this.textAfter;
+        else if (this.box is UMLClassComponents component) component.textInside = this.textAfter;
+        else if (this.box is CATBoxObject catBox) catBox.textInside = this.textAfter;
     }
 }

@@ -40,20 +40,19 @@ namespace UMLCATeditor
             if (canvasObjects != null && canvasObject != null && !canvasObjects.Contains(canvasObject))
             {
                 canvasObjects.Add(canvasObject);
-                if (canvasObject is BoxObjectsWithConnections)
+                if (canvasObject is BoxObjectsWithConnections box)
                 {
-                    var box = (BoxObjectsWithConnections)canvasObject;
                     foreach (var connection in box.connectionsOfBox)
                     {
                         // A connection from the box to itself stands twice in its list.
                         if (canvasObjects.Contains(connection)) continue;
-                        if (connection is UMLAssociation)
+                        if (connection is UMLAssociation association)
                         {
                             // Association labels are separate canvas objects, so each one is added
                             // back on its own next to its connection.
-                            canvasObjects.Add(((UMLAssociation)connection).name);
-                            canvasObjects.Add(((UMLAssociation)connection).startMultiplicity);
-                            canvasObjects.Add(((UMLAssociation)connection).endMultiplicity);
+                            canvasObjects.Add(association.name);
+                            canvasObjects.Add(association.startMultiplicity);
+                            canvasObjects.Add(association.endMultiplicity);
                         }
                         // The connection has to be joined to the box again, because Redo detached
                         // it from this box.
@@ -76,18 +75,17 @@ namespace UMLCATeditor
             if (canvasObjects != null && canvasObject != null)
             {
                 canvasObjects.Remove(canvasObject);
-                if (canvasObject is BoxObjectsWithConnections)
+                if (canvasObject is BoxObjectsWithConnections box)
                 {
-                    var box = (BoxObjectsWithConnections)canvasObject;
                     // The box keeps its connectionsOfBox list, and Undo later walks that same list
                     // to rebuild everything.
                     foreach (var connection in box.connectionsOfBox)
                     {
-                        if (connection is UMLAssociation)
+                        if (connection is UMLAssociation association)
                         {
-                            canvasObjects.Remove(((UMLAssociation)connection).name);
-                            canvasObjects.Remove(((UMLAssociation)connection).startMultiplicity);
-                            canvasObjects.Remove(((UMLAssociation)connection).endMultiplicity);
+                            canvasObjects.Remove(association.name);
+                            canvasObjects.Remove(association.startMultiplicity);
+                            canvasObjects.Remove(association.endMultiplicity);
                         }
                         connection.RemoveConnectionFromConnectedBox(box);
                         canvasObjects.Remove(connection);
@@ -119,12 +117,11 @@ namespace UMLCATeditor
         }
         public void Undo()
         {
-            if (canvasConnection is UMLAssociation)
+            if (canvasConnection is UMLAssociation association)
             {
-                var connectionNameMutiplicity = (UMLAssociation)canvasConnection;
-                canvasObjects.Add(connectionNameMutiplicity.name);
-                canvasObjects.Add(connectionNameMutiplicity.startMultiplicity);
-                canvasObjects.Add(connectionNameMutiplicity.endMultiplicity);
+                canvasObjects.Add(association.name);
+                canvasObjects.Add(association.startMultiplicity);
+                canvasObjects.Add(association.endMultiplicity);
             }
             // Both end boxes take the connection back before it returns to the canvas list.
             canvasConnection.startPoint.onObject.AddConnection(canvasConnection);
@@ -140,12 +137,11 @@ namespace UMLCATeditor
 
         public void Redo()
         {
-            if (canvasConnection is UMLAssociation)
+            if (canvasConnection is UMLAssociation association)
             {
-                var connectionNameMutiplicity = (UMLAssociation)canvasConnection;
-                canvasObjects.Remove(connectionNameMutiplicity.name);
-                canvasObjects.Remove(connectionNameMutiplicity.startMultiplicity);
-                canvasObjects.Remove(connectionNameMutiplicity.endMultiplicity);
+                canvasObjects.Remove(association.name);
+                canvasObjects.Remove(association.startMultiplicity);
+                canvasObjects.Remove(association.endMultiplicity);
             }
             canvasConnection.RemoveConnectionFromBoxes();
             canvasObjects.Remove(canvasConnection);
