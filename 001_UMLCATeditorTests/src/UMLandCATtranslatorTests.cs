@@ -32,7 +32,7 @@ namespace UMLCATeditor.Tests
             association.SetName("owns");
             var uml = new List<EveryObjectOnCanvas> { a, b, association, association.name };
 
-            var cat = new UMLandCATtranslator().TrasnlateFromUMLToCAT(uml);
+            var cat = new UMLandCATtranslator().TranslateFromUMLToCAT(uml);
             CATBoxObject middle = Box(cat, "owns");
             var roles = cat.OfType<CATConnectionArrow>().Where(x => x.arrowSpecification == CATArrowOptions.ROLE).ToList();
             Assert.IsTrue(roles.All(x => x.startPoint.onObject == middle));
@@ -42,7 +42,7 @@ namespace UMLCATeditor.Tests
             // an association class takes the middle box's place
             var link = Join(new UMLAttribute(association.pointForAttributes, c.pointsForConnection[2]));
             uml.AddRange(new EveryObjectOnCanvas[] { c, link });
-            cat = new UMLandCATtranslator().TrasnlateFromUMLToCAT(uml);
+            cat = new UMLandCATtranslator().TranslateFromUMLToCAT(uml);
             Assert.IsFalse(cat.OfType<CATBoxObject>().Any(x => x.textInside == "owns"));
             CATBoxObject associationClass = Box(cat, "C");
             var classRoles = associationClass.connectionsOfBox.Cast<CATConnectionArrow>().Where(x => x.arrowSpecification == CATArrowOptions.ROLE).ToList();
@@ -62,7 +62,7 @@ namespace UMLCATeditor.Tests
             {
                 UMLClass a = Class("A", 20), b = Class("B", 400);
                 var connection = Join(make(a.pointsForConnection[1], b.pointsForConnection[3]));
-                var cat = new UMLandCATtranslator().TrasnlateFromUMLToCAT(new List<EveryObjectOnCanvas> { a, b, connection });
+                var cat = new UMLandCATtranslator().TranslateFromUMLToCAT(new List<EveryObjectOnCanvas> { a, b, connection });
 
                 CATConnectionArrow arrow = cat.OfType<CATConnectionArrow>().Single(x => x.startPoint.onObject != x.endPoint.onObject
                     && ((CATBoxObject)x.startPoint.onObject).textInside.Length == 1 && ((CATBoxObject)x.endPoint.onObject).textInside.Length == 1);
@@ -77,8 +77,8 @@ namespace UMLCATeditor.Tests
         public void CatOrMixedCanvasIsNotTranslated()
         {
             var translator = new UMLandCATtranslator();
-            Assert.IsNull(translator.TrasnlateFromUMLToCAT(new List<EveryObjectOnCanvas> { new CATBoxObject() }));
-            Assert.IsNull(translator.TrasnlateFromUMLToCAT(new List<EveryObjectOnCanvas> { new CATBoxObject(), new UMLClass() }));
+            Assert.IsNull(translator.TranslateFromUMLToCAT(new List<EveryObjectOnCanvas> { new CATBoxObject() }));
+            Assert.IsNull(translator.TranslateFromUMLToCAT(new List<EveryObjectOnCanvas> { new CATBoxObject(), new UMLClass() }));
         }
     }
 }

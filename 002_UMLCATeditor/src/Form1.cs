@@ -1612,7 +1612,7 @@ namespace UMLCATeditor
                 if(MessageBox.Show("Do you want to translate UML objects to CAT objects?", "Traslation UML to CAT", MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
                     UMLandCATtranslator translator = new UMLandCATtranslator();
-                    List<EveryObjectOnCanvas> translatedObjects = translator.TrasnlateFromUMLToCAT(objectsToDrawOnCanvas);
+                    List<EveryObjectOnCanvas> translatedObjects = translator.TranslateFromUMLToCAT(objectsToDrawOnCanvas);
                     // The translation opens in a new tab. The UML source canvas stays as it is;
                     // a CAT canvas has no translation (null) and opens none.
                     if (translatedObjects != null) AddNewCanvas(translatedObjects, false);

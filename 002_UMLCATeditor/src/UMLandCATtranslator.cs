@@ -8,7 +8,7 @@ namespace UMLCATeditor
         /// Returns null when the list is a box-and-arrow diagram or mixes both kinds; an empty list
         /// gives an empty result.
         /// </summary>
-        public List<EveryObjectOnCanvas> TrasnlateFromUMLToCAT(List<EveryObjectOnCanvas> listCanvas)
+        public List<EveryObjectOnCanvas> TranslateFromUMLToCAT(List<EveryObjectOnCanvas> listCanvas)
         {
             try
             {
@@ -74,30 +74,28 @@ namespace UMLCATeditor
                     // Work out which end is the other box: if the start is not this box, the start
                     // is the other end; otherwise the end is. A self-connection takes the second
                     // branch, where both ends are this box.
-                    if (c.startPoint.onObject != box && c.startPoint.onObject is BoxObjectsWithConnections)
+                    if (c.startPoint.onObject != box && c.startPoint.onObject is BoxObjectsWithConnections startBox)
                     {
-                        var a = (BoxObjectsWithConnections)c.startPoint.onObject;
                         CATBoxObject b;
-                        if (translatedUMLtoCAT.TryGetValue(a, out b))
+                        if (translatedUMLtoCAT.TryGetValue(startBox, out b))
                         {
                             // The map holds the other box already, so only the arrow is built. The
                             // argument order keeps the start and end of the connection.
                             createCATconnectionBetweenObjects(c, b, createdCATbox, translated, visitedObjects, translatedUMLtoCAT);
                             continue;
                         }
-                        b = UMLtoCATrecursionDFS(a, visitedObjects, visitedConnections, translated, translatedUMLtoCAT);
+                        b = UMLtoCATrecursionDFS(startBox, visitedObjects, visitedConnections, translated, translatedUMLtoCAT);
                         createCATconnectionBetweenObjects(c, b, createdCATbox, translated, visitedObjects, translatedUMLtoCAT);
                     }
-                    else if(c.endPoint.onObject is BoxObjectsWithConnections)
+                    else if(c.endPoint.onObject is BoxObjectsWithConnections endBox)
                     {
-                        var a = (BoxObjectsWithConnections)c.endPoint.onObject;
                         CATBoxObject b;
-                        if (translatedUMLtoCAT.TryGetValue(a, out b))
+                        if (translatedUMLtoCAT.TryGetValue(endBox, out b))
                         {
                             createCATconnectionBetweenObjects(c, createdCATbox, b, translated, visitedObjects, translatedUMLtoCAT);
                             continue;
                         }
-                        b = UMLtoCATrecursionDFS(a, visitedObjects, visitedConnections, translated, translatedUMLtoCAT);
+                        b = UMLtoCATrecursionDFS(endBox, visitedObjects, visitedConnections, translated, translatedUMLtoCAT);
                         createCATconnectionBetweenObjects(c, createdCATbox, b, translated, visitedObjects, translatedUMLtoCAT);
                     }
                 }
@@ -121,28 +119,26 @@ namespace UMLCATeditor
                     // it are skipped.
                     if (c is UMLAssociation)
                     {
-                        if (c.startPoint.onObject != box && c.startPoint.onObject is BoxObjectsWithConnections)
+                        if (c.startPoint.onObject != box && c.startPoint.onObject is BoxObjectsWithConnections startBox)
                         {
-                            var a = (BoxObjectsWithConnections)c.startPoint.onObject;
                             CATBoxObject b;
-                            if (translatedUMLtoCAT.TryGetValue(a, out b))
+                            if (translatedUMLtoCAT.TryGetValue(startBox, out b))
                             {
                                 createCATconnectionBetweenObjects(c, b, createdCATbox, translated, visitedObjects, translatedUMLtoCAT);
                                 continue;
                             }
-                            b = UMLtoCATrecursionDFS(a, visitedObjects, visitedConnections, translated, translatedUMLtoCAT);
+                            b = UMLtoCATrecursionDFS(startBox, visitedObjects, visitedConnections, translated, translatedUMLtoCAT);
                             createCATconnectionBetweenObjects(c, b, createdCATbox, translated, visitedObjects, translatedUMLtoCAT);
                         }
-                        else if (c.endPoint.onObject is BoxObjectsWithConnections)
+                        else if (c.endPoint.onObject is BoxObjectsWithConnections endBox)
                         {
-                            var a = (BoxObjectsWithConnections)c.endPoint.onObject;
                             CATBoxObject b;
-                            if (translatedUMLtoCAT.TryGetValue(a, out b))
+                            if (translatedUMLtoCAT.TryGetValue(endBox, out b))
                             {
                                 createCATconnectionBetweenObjects(c, createdCATbox, b, translated, visitedObjects, translatedUMLtoCAT);
                                 continue;
                             }
-                            b = UMLtoCATrecursionDFS(a, visitedObjects, visitedConnections, translated, translatedUMLtoCAT);
+                            b = UMLtoCATrecursionDFS(endBox, visitedObjects, visitedConnections, translated, translatedUMLtoCAT);
                             createCATconnectionBetweenObjects(c, createdCATbox, b, translated, visitedObjects, translatedUMLtoCAT);
                         }
                     }
@@ -158,7 +154,7 @@ namespace UMLCATeditor
          * varios cases for assosiciation class connections to draw right correct connections 
          */
         private void createCATconnectionBetweenObjects(ConnectionsOnCanvas connection, CATBoxObject cStart, CATBoxObject cEnd,
-            List<EveryObjectOnCanvas> trasnlated, List<BoxObjectsWithConnections> visited,
+            List<EveryObjectOnCanvas> translated, List<BoxObjectsWithConnections> visited,
             Dictionary<BoxObjectsWithConnections, CATBoxObject> translatedUMLtoCAT)
         {
             // Each point on the new box is picked by the side the original end used, so the arrows
@@ -185,17 +181,15 @@ namespace UMLCATeditor
                             throw new Exception("wrong association class connection");
                         }
                     }
-                    UMLClass uc;
-                    if (ta.attributeObjectConnection.startPoint.onObject is UMLClass)
+                    if (ta.attributeObjectConnection.startPoint.onObject is UMLClass uc)
                     {
-                        uc = (UMLClass)ta.attributeObjectConnection.startPoint.onObject;
                         if (!visited.Contains(uc))
                         {
                             visited.Add(uc);
                             assocClassBox = new CATBoxObject(uc.nameOfClass.textInside, ta.name.x, ta.name.y, ta.name.width, ta.name.height);
-                            trasnlated.Add(assocClassBox);
+                            translated.Add(assocClassBox);
                             translatedUMLtoCAT.Add(uc, assocClassBox);
-                            translateUMLattributesToCat(uc, assocClassBox, trasnlated);
+                            translateUMLattributesToCat(uc, assocClassBox, translated);
                         }
                         else
                         {
@@ -210,9 +204,9 @@ namespace UMLCATeditor
                         {
                             visited.Add(ucl);
                             assocClassBox = new CATBoxObject(ucl.nameOfClass.textInside, ta.name.x, ta.name.y, ta.name.width, ta.name.height);
-                            trasnlated.Add(assocClassBox);
+                            translated.Add(assocClassBox);
                             translatedUMLtoCAT.Add(ucl, assocClassBox);
-                            translateUMLattributesToCat(ucl, assocClassBox, trasnlated);
+                            translateUMLattributesToCat(ucl, assocClassBox, translated);
                         }
                         else
                         {
@@ -232,7 +226,7 @@ namespace UMLCATeditor
                     assocClassBox.italicText = ta.name.italicText;
                     assocClassBox.boldText = ta.name.boldText;
                     assocClassBox.backgroundColor = ta.name.backgroundColor;
-                    trasnlated.Add(assocClassBox);
+                    translated.Add(assocClassBox);
                 }
                 // Each role arrow starts on the side of the middle box that faces the end's side,
                 // such as top for a bottom end. Without a match, or with no middle box, no arrows
@@ -247,7 +241,7 @@ namespace UMLCATeditor
                     conArrow.arrowSpecification = CATArrowOptions.ROLE;
                     assocClassBox.AddConnection(conArrow);
                     cStart.AddConnection(conArrow);
-                    trasnlated.Add(conArrow);
+                    translated.Add(conArrow);
 
                     conArrow = new CATConnectionArrow(endAssocClassPoint, trueEndPoint);
                     conArrow.lineColor = ta.lineColor;
@@ -255,24 +249,22 @@ namespace UMLCATeditor
                     conArrow.arrowSpecification = CATArrowOptions.ROLE;
                     assocClassBox.AddConnection(conArrow);
                     cEnd.AddConnection(conArrow);
-                    trasnlated.Add(conArrow);
+                    translated.Add(conArrow);
                 }
             } 
             else if(connection is UMLAggregation || connection is UMLComposition)
             {
                 // The arrow goes from the end to the start, reversed against the original
                 // connection, and has no head.
-                PointOfObjectForConnection trueEndP = getPointOnOriginalSideOfObject(connection.endPoint, cEnd);
-                PointOfObjectForConnection trueStartP = getPointOnOriginalSideOfObject(connection.startPoint, cStart);
-                CATConnectionArrow conArrow = new CATConnectionArrow(trueEndP, trueStartP);
+                CATConnectionArrow conArrow = new CATConnectionArrow(trueEndPoint, trueStartPoint);
                 conArrow.lineColor = connection.lineColor;
                 conArrow.width = connection.width;
                 conArrow.arrowSpecification = CATArrowOptions.NOTHING;
                 cStart.AddConnection(conArrow);
                 cEnd.AddConnection(conArrow);
-                trasnlated.Add(conArrow);
+                translated.Add(conArrow);
             }
-            else if (connection is UMLAttribute ua)
+            else if (connection is UMLAttribute)
             {
                 // Attribute links are not translated here; attributes already become their own
                 // boxes.
@@ -280,16 +272,14 @@ namespace UMLCATeditor
             }
             else if (connection is UMLInheritance ui)
             {        
-                PointOfObjectForConnection trueEndP = getPointOnOriginalSideOfObject(connection.endPoint, cEnd);
-                PointOfObjectForConnection trueStartP = getPointOnOriginalSideOfObject(connection.startPoint, cStart);
                 // Inheritance keeps its direction and becomes an ISA arrow.
-                CATConnectionArrow conArrow = new CATConnectionArrow(trueStartP, trueEndP);
+                CATConnectionArrow conArrow = new CATConnectionArrow(trueStartPoint, trueEndPoint);
                 conArrow.lineColor = ui.lineColor;
                 conArrow.width = ui.width;
                 conArrow.arrowSpecification = CATArrowOptions.ISA;
                 cStart.AddConnection(conArrow);
                 cEnd.AddConnection(conArrow);
-                trasnlated.Add(conArrow);
+                translated.Add(conArrow);
             }
         }
         // get point on a original side of a object
@@ -329,7 +319,7 @@ namespace UMLCATeditor
             return null;
         }
         // separte attributes in UMLClass and translate them into new named boxes from which are going arrows
-        private void translateUMLattributesToCat(UMLClass uc, CATBoxObject createdCATbox, List<EveryObjectOnCanvas> trasnlated)
+        private void translateUMLattributesToCat(UMLClass uc, CATBoxObject createdCATbox, List<EveryObjectOnCanvas> translated)
         {
             PointOfObjectForConnection classPoint = null;
             for (int i = 0; i < createdCATbox.pointsForConnection.Count; i++)
@@ -351,7 +341,7 @@ namespace UMLCATeditor
                 attBox.boldText = uc.attributesOfClass.boldText;
                 attBox.backgroundColor = uc.attributesOfClass.backgroundColor;
                 attBox.lineColor = uc.lineColor;
-                trasnlated.Add(attBox);
+                translated.Add(attBox);
                 PointOfObjectForConnection attPoint = null;
                 for (int i = 0; i < attBox.pointsForConnection.Count; i++)
                 {
@@ -367,7 +357,7 @@ namespace UMLCATeditor
                     con.lineColor = uc.lineColor;
                     attBox.AddConnection(con);
                     createdCATbox.AddConnection(con);
-                    trasnlated.Add(con);
+                    translated.Add(con);
                 }
             }
         }
