@@ -51,9 +51,9 @@ public class CATBoxObject : BoxObjectsWithConnections,CAT
     {
         // The height change is taken before base.ChangeHeight overwrites the height, so the label
         // shifts by the same amount. Example: height 20 to 35 moves the label down 15.
-        int tmp = a - this.height;
+        int heightChange = a - this.height;
         base.ChangeHeight(a);
-        identifier.y+=tmp;
+        identifier.y+=heightChange;
     }
 
     private HashSet<string> possibleIdentifiers;

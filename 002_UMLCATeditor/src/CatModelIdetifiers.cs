@@ -21,7 +21,7 @@ namespace UMLCATeditor
                     boxes.Push(b);
                 }
             }
-            // start translating for each object
+            // start the search from each box
             while (boxes.Count > 0)
             {
                 CATBoxObject current = boxes.Pop();
@@ -62,7 +62,7 @@ namespace UMLCATeditor
                 // identifiers.
                 if (ca.endPoint.onObject == catBox) continue;
                 CATBoxObject neighbour = (CATBoxObject)ca.endPoint.onObject;
-                if (!visited.Contains(ca.endPoint.onObject))
+                if (!visited.Contains(neighbour))
                 {
                     ids.UnionWith(PossibleIdentifiersDFS(neighbour, visited));
                 }

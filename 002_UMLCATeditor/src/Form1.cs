@@ -652,11 +652,11 @@ namespace UMLCATeditor
                         return uclass;
                     }
                 }
-                else if (obj is BoxObjectsOnCanvas obj2)
+                else if (obj is BoxObjectsOnCanvas box)
                 {
-                    if (ClickedInsideRectange(e, obj2))
+                    if (ClickedInsideRectange(e, box))
                     {
-                        return obj2;
+                        return box;
                     }
                 }
             
@@ -680,14 +680,14 @@ namespace UMLCATeditor
                         return uclass;
                     }
                 }
-                else if (obj is BoxObjectsOnCanvas obj2)
+                else if (obj is BoxObjectsOnCanvas box)
                 {
-                    if (e.X <= obj2.x + obj2.width && e.X >= obj2.x
-                        && (e.Y == obj2.y || e.Y == obj2.y + obj2.height)
-                        || e.Y <= obj2.y + obj2.height && e.Y >= obj2.y
-                        && (e.X == obj2.x || e.X == obj2.x + obj2.width))
+                    if (e.X <= box.x + box.width && e.X >= box.x
+                        && (e.Y == box.y || e.Y == box.y + box.height)
+                        || e.Y <= box.y + box.height && e.Y >= box.y
+                        && (e.X == box.x || e.X == box.x + box.width))
                     {
-                        return obj2;
+                        return box;
                     }
                 }
             }
@@ -784,13 +784,13 @@ namespace UMLCATeditor
                             throw new Exception();
                         if ((PointOfObjectForConnectionFirst.onObject as UMLAssociation ?? (UMLAssociation)PointOfObjectForConnectionSecond.onObject).attributeObjectConnection != null)
                             throw new Exception();
-                        UMLAttribute asoc = new UMLAttribute(PointOfObjectForConnectionFirst, PointOfObjectForConnectionSecond);
-                        CreateConnectionOnCanvasCommand cmd = new CreateConnectionOnCanvasCommand(asoc, objectsToDrawOnCanvas);
+                        UMLAttribute attribute = new UMLAttribute(PointOfObjectForConnectionFirst, PointOfObjectForConnectionSecond);
+                        CreateConnectionOnCanvasCommand cmd = new CreateConnectionOnCanvasCommand(attribute, objectsToDrawOnCanvas);
                         addToUndoStack(cmd);
-                        PointOfObjectForConnectionFirst.onObject.AddConnection(asoc);
-                        PointOfObjectForConnectionSecond.onObject.AddConnection(asoc);
-                        this.AddToCanvas(asoc);
-                    }catch(Exception ex)
+                        PointOfObjectForConnectionFirst.onObject.AddConnection(attribute);
+                        PointOfObjectForConnectionSecond.onObject.AddConnection(attribute);
+                        this.AddToCanvas(attribute);
+                    }catch(Exception)
                     {
                         MessageBox.Show("UML attribute can have only one object.", "Warning");
                     }
@@ -821,12 +821,12 @@ namespace UMLCATeditor
                 }
                 else if (ClickedButtonForConnection == ClickedConnectionButton.buttonInheritance)
                 {
-                    UMLInheritance asoc = new UMLInheritance(PointOfObjectForConnectionFirst, PointOfObjectForConnectionSecond);
-                    CreateConnectionOnCanvasCommand cmd = new CreateConnectionOnCanvasCommand(asoc,objectsToDrawOnCanvas);
+                    UMLInheritance inheritance = new UMLInheritance(PointOfObjectForConnectionFirst, PointOfObjectForConnectionSecond);
+                    CreateConnectionOnCanvasCommand cmd = new CreateConnectionOnCanvasCommand(inheritance,objectsToDrawOnCanvas);
                     addToUndoStack(cmd);
-                    this.AddToCanvas(asoc);
-                    PointOfObjectForConnectionFirst.onObject.AddConnection(asoc);
-                    PointOfObjectForConnectionSecond.onObject.AddConnection(asoc);
+                    this.AddToCanvas(inheritance);
+                    PointOfObjectForConnectionFirst.onObject.AddConnection(inheritance);
+                    PointOfObjectForConnectionSecond.onObject.AddConnection(inheritance);
                 }else if(ClickedButtonForConnection == ClickedConnectionButton.buttonCATArrow){
                     CATConnectionArrow arrow = new CATConnectionArrow(PointOfObjectForConnectionFirst, PointOfObjectForConnectionSecond);
                     CreateConnectionOnCanvasCommand cmd = new CreateConnectionOnCanvasCommand(arrow, objectsToDrawOnCanvas);
@@ -1736,7 +1736,7 @@ namespace UMLCATeditor
             {
                 try{
                     File.WriteAllText(actualWorkingCanvas.getFilePath(), JsonConvert.SerializeObject(objectsToDrawOnCanvas, Formatting.Indented, getJsonSerializerSettings())); 
-                }catch(Exception ex){
+                }catch(Exception){
                     MessageBox.Show("Saving file problem.", "Warning");
                 }
             }
@@ -1805,7 +1805,7 @@ namespace UMLCATeditor
 
                 try{
                     File.WriteAllText(canvas.getFilePath(), JsonConvert.SerializeObject(canvas.ObjectsOnCanvas, Formatting.Indented, getJsonSerializerSettings()));
-                }catch(Exception ex){
+                }catch(Exception){
                     MessageBox.Show("Saving file problem.", "Warning");
                 }
             }
@@ -1839,11 +1839,11 @@ namespace UMLCATeditor
                     AddNewCanvas(openFileDialog1.FileName,loadedList, modelingUML);
                     panelForDrawing.Invalidate();
                 }
-                catch (ArgumentException ex)
+                catch (ArgumentException)
                 {
                     MessageBox.Show("File is not valid. UML and CAT cannot be mixed.", "Warning");
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
                     MessageBox.Show("Opening file problem.", "Warning");
                 }

@@ -48,16 +48,16 @@ namespace UMLCATeditor
             switch (position)
             {
                 case PositionOfPoint.top:
-                    angleRad = 0.017453292519943295 * (270 - angle);
+                    angleRad = Math.PI / 180 * (270 - angle);
                     break;
                 case PositionOfPoint.bottom:
-                    angleRad = 0.017453292519943295 * (90 - angle);
+                    angleRad = Math.PI / 180 * (90 - angle);
                     break;
                 case PositionOfPoint.left:
-                    angleRad = 0.017453292519943295 * (0 - angle);
+                    angleRad = Math.PI / 180 * (0 - angle);
                     break;
                 case PositionOfPoint.righ:
-                    angleRad = 0.017453292519943295 * (180 - angle);
+                    angleRad = Math.PI / 180 * (180 - angle);
                     break;
                 // An unknown position keeps the angle at zero, so the points are returned
                 // unrotated.

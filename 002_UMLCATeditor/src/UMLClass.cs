@@ -47,11 +47,11 @@ namespace UMLCATeditor
             attributesOfClass.y = nameOfClass.height;
             methodsOfClass.y = nameOfClass.height + attributesOfClass.height;
         }
-        public void AddToHeight(int x)
+        public void AddToHeight(int amount)
         {
             // The amount is split evenly among the three rows with integer division, so the
             // remainder is dropped; 10 adds 3 to each row, 9 in total.
-            int div = x / 3;
+            int div = amount / 3;
             nameOfClass.height += div;
             attributesOfClass.height += div;
             methodsOfClass.height += div;

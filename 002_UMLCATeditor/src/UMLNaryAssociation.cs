@@ -20,16 +20,16 @@ public class UMLNaryAssociation : BoxObjectsWithConnections, UML
     {
         // Both resize directions are driven by the mouse X only, so a vertical drag keeps the
         // square shape and ignores e.Y.
-        int tmp = e.X - this.x;
-        this.height = tmp;
-        this.width = tmp;
+        int side = e.X - this.x;
+        this.height = side;
+        this.width = side;
     }
 
     public override void ChangeWidth(System.Windows.Forms.MouseEventArgs e)
     {
-        int tmp = e.X - this.x;
-        this.width = tmp;
-        this.height = tmp;
+        int side = e.X - this.x;
+        this.width = side;
+        this.height = side;
     }
 
     public override void ChangeHeight(int a)
